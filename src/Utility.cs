@@ -361,15 +361,12 @@ namespace TELLAVEL.Tools.RandomSampleGenerator
                 pTextSymbol.Color = pColor;
 
                 //font
-                var stdFont = Marshal.GetTypeFromCLSID(new Guid("0BE35203-8F91-11CE-9DE3-00AA004BB851")); // StdFont
-                // A StdFont COM object is created from its CLSID because ITextSymbol.Font takes an
-                // IFontDisp.
-                var font = (stdole.IFontDisp)Activator.CreateInstance(stdFont); // StdFont
+                var font = pTextSymbol.Font;
                 font.Name = labelFont;
                 font.Italic = labelItalics;
                 font.Bold = labelBold;
                 font.Underline = labelUnderline;
-                pTextSymbol.Font = (stdole.IFontDisp)font;
+                pTextSymbol.Font = font;
 
                 //font size
                 pTextSymbol.Size = labelSize;

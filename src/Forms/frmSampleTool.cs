@@ -358,10 +358,10 @@ namespace TELLAVEL.Tools.RandomSampleGenerator.Forms {
                     rbAngleAllSet.Checked = true;
                     break;
                 case SampleSettings.enumOrientationType.AllRandom:
-                    rbAngleAllRandom.Checked = true;
+                    rbAngleEachRandom.Checked = true;
                     break;
                 case SampleSettings.enumOrientationType.AllSameRandom:
-                    rbAngleEachRandom.Checked = true;
+                    rbAngleAllRandom.Checked = true;
                     break;
             }
 
@@ -486,6 +486,41 @@ namespace TELLAVEL.Tools.RandomSampleGenerator.Forms {
         #endregion
 
         #region Event Handling
+
+        private void frmTransectTool_Load(object sender, EventArgs e) {
+            cMap = ArcMap.Document.FocusMap;
+
+            // Null when the config file is missing; its message has been shown already.
+            ToolSettings = LoadConfigurationFile();
+
+            if (ToolSettings == null) {
+                this.Close();
+                return;
+            }
+
+            LoadDefaultFormSettings();
+            GetLayers();
+
+            // The layer lists follow the map's selection and contents.
+            m_ActiveViewEventsSelectionChanged = new IActiveViewEvents_SelectionChangedEventHandler(OnActiveViewEventsChanged);
+            m_ActiveViewEventsContentsChanged = new IActiveViewEvents_ContentsChangedEventHandler(OnActiveViewEventsChanged);
+            m_ActiveViewEventsItemAdded = new IActiveViewEvents_ItemAddedEventHandler(OnActiveViewEventsChanged);
+            m_ActiveViewEventsItemDeleted = new IActiveViewEvents_ItemDeletedEventHandler(OnActiveViewEventsChanged);
+
+            var activeViewEvents = (IActiveViewEvents_Event)cMap;
+            activeViewEvents.SelectionChanged += m_ActiveViewEventsSelectionChanged;
+            activeViewEvents.ContentsChanged += m_ActiveViewEventsContentsChanged;
+            activeViewEvents.ItemAdded += m_ActiveViewEventsItemAdded;
+            activeViewEvents.ItemDeleted += m_ActiveViewEventsItemDeleted;
+        }
+
+        private void frmTransectTool_FormClosing(object sender, FormClosingEventArgs e) {
+            var activeViewEvents = (IActiveViewEvents_Event)cMap;
+            activeViewEvents.SelectionChanged -= m_ActiveViewEventsSelectionChanged;
+            activeViewEvents.ContentsChanged -= m_ActiveViewEventsContentsChanged;
+            activeViewEvents.ItemAdded -= m_ActiveViewEventsItemAdded;
+            activeViewEvents.ItemDeleted -= m_ActiveViewEventsItemDeleted;
+        }
 
         /// <summary>
         /// Any parse or generation failure lands in the catch, which re-enables the form and
@@ -654,9 +689,9 @@ namespace TELLAVEL.Tools.RandomSampleGenerator.Forms {
             objSettings.Parameters.minazimuth = Convert.ToDouble(tbMinTransectAzimuth.Text);
             objSettings.Parameters.maxazimuth = Convert.ToDouble(tbMaxTransectAzimuth.Text);
 
-            // Note the pairing: "All Random" maps to AllSameRandom and "Each Random" maps to
-            // AllRandom. Defaults are loaded through a different pairing in
-            // LoadDefaultFormSettings.
+            // Note the pairing: "All Random" maps to AllSameRandom (one shared random bearing)
+            // and "Each Random" maps to AllRandom (a bearing per transect), as
+            // LoadDefaultFormSettings loads the defaults.
             if (rbAngleAllSet.Checked) {
                 objSettings.Parameters.azimuthtype = SampleSettings.enumOrientationType.AllSame;
             }
