@@ -168,7 +168,7 @@ namespace ESRI.ArcGIS.Carto
 
         public void AddLayer(ILayer layer)
         {
-            Layers.Add(layer);
+            Layers.Insert(0, layer);
             ItemAdded?.Invoke(layer);
             ContentsChanged?.Invoke();
             PartialRefresh(esriViewDrawPhase.esriViewGeography, null, null);
