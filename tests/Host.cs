@@ -41,7 +41,8 @@ namespace RandomSampleTool.Tests
         {
             Ui.Run(() =>
             {
-                Tool?.Close();
+                // Closing checks the box being left; a message that this gives is answered.
+                Ui.Answering(() => Tool?.Close());
                 foreach (var layer in App.Map.Layers.ToList()) App.Map.DeleteLayer(layer);
                 App.Map.DeleteAllElements();
                 foreach (var layer in layers) App.Map.AddLayer(layer);
