@@ -127,7 +127,7 @@ namespace RandomSampleTool.Tests
         public void WithoutOverlapNoTwoTransectsCross()
         {
             var tool = Open(Square());
-            Set(tool, ("tbMinTransLength", "400"), ("tbMaxTransLength", "600"), ("tbMinTransectSpacing", "0"));
+            Set(tool, ("tbMinTransLength", "250"), ("tbMaxTransLength", "400"), ("tbMinTransectSpacing", "0"));
             Click(tool, "btnGenerateTransects");
 
             var lines = Lines();

@@ -32,15 +32,19 @@ namespace RandomSampleTool.Tests
             return invoker;
         }
 
-        /// <summary>Runs the action on the windows' thread and hands back its exception, if any.</summary>
+        /// <summary>
+        /// Runs the action on the windows' thread and hands back its exception, if any; a window
+        /// left waiting fails the test after two minutes rather than hanging it.
+        /// </summary>
         public static void Run(Action action)
         {
             Exception failure = null;
-            s_invoker.Invoke(new Action(() =>
+            var done = s_invoker.BeginInvoke(new Action(() =>
             {
                 try { action(); }
                 catch (Exception ex) { failure = ex; }
             }));
+            if (!done.AsyncWaitHandle.WaitOne(TimeSpan.FromMinutes(2))) throw new TimeoutException("The windows' thread is still busy.");
             if (failure != null) throw new AggregateException(failure);
         }
 
@@ -80,7 +84,7 @@ namespace RandomSampleTool.Tests
             return form =>
             {
                 form.Controls.OfType<TextBox>().Single().Text = path;
-                ((Button)form.AcceptButton).PerformClick();
+                form.DialogResult = ((Button)form.AcceptButton).DialogResult;
             };
         }
 
