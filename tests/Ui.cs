@@ -28,7 +28,7 @@ namespace RandomSampleTool.Tests
             }) { IsBackground = true };
             thread.SetApartmentState(ApartmentState.STA);
             thread.Start();
-            ready.Wait();
+            if (!ready.Wait(TimeSpan.FromMinutes(1))) throw new TimeoutException("Windows Forms did not start.");
             return invoker;
         }
 
