@@ -77,11 +77,6 @@ namespace RandomSampleTool.Tests
             return ((MemoryFeatureClass)layer.FeatureClass).Features[index];
         }
 
-        public static double[] Coordinates(IPoint point)
-        {
-            return new[] { point.X, point.Y };
-        }
-
         public static bool Near(IPoint point, double x, double y, double tolerance = 0.01)
         {
             return new[] { point.X - x, point.Y - y }.All(d => System.Math.Abs(d) <= tolerance);
