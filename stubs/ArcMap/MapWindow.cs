@@ -19,6 +19,7 @@ namespace ArcMap
         private const int Margin_ = 20;
         private static readonly Color SelectionColor = Color.FromArgb(0, 255, 255);
 
+        private IEnvelope _extent;
         private readonly Timer _updateTimer = new Timer { Interval = 250 };
         private readonly Dictionary<ToolStripButton, AddInButton> _toolButtons = new Dictionary<ToolStripButton, AddInButton>();
 
@@ -101,13 +102,20 @@ namespace ArcMap
 
         private void OnMapRefreshed()
         {
+            _extent = null;
             MapView.Invalidate();
+        }
+
+        /// <summary>The full extent, computed again only when the map has changed.</summary>
+        private IEnvelope Extent
+        {
+            get { return _extent ?? (_extent = Application.FullExtent()); }
         }
 
         /// <summary>Pixels per map unit, fitting the full extent with a margin.</summary>
         private double Scale()
         {
-            var extent = Application.FullExtent();
+            var extent = Extent;
             double width = Math.Max(MapView.ClientSize.Width - 2 * Margin_, 1), height = Math.Max(MapView.ClientSize.Height - 2 * Margin_, 1);
             if (extent == null || extent.Width <= 0 || extent.Height <= 0) return 1;
             return Math.Min(width / extent.Width, height / extent.Height);
@@ -116,7 +124,7 @@ namespace ArcMap
         /// <summary>The map coordinates of the view's top left corner, the extent centred.</summary>
         private void Origin(double scale, out double x0, out double y0)
         {
-            var extent = Application.FullExtent();
+            var extent = Extent;
             double cx = extent == null ? 0 : (extent.XMin + extent.XMax) / 2, cy = extent == null ? 0 : (extent.YMin + extent.YMax) / 2;
             x0 = cx - MapView.ClientSize.Width / 2.0 / scale;
             y0 = cy + MapView.ClientSize.Height / 2.0 / scale;
