@@ -96,10 +96,11 @@ namespace RandomSampleTool.Tests
             Set(tool, ("tcpPoints", null), ("tbPointNumber", "2"), ("rbNeverAdd", null), ("cbSpatialJoin", "true"));
             var fields = tool.Get<CheckedListBox>("clbFields");
             Assert.Equal(new[] { "ID", "NAME" }, fields.Items.Cast<string>());
-            Ui.Run(() =>
-            {
-                for (var i = 0; i < fields.Items.Count; i++) fields.SetItemChecked(i, true);
-            });
+            Assert.Equal(new[] { "ID", "NAME" }, fields.CheckedItems.Cast<string>());
+
+            // The window fills the list again on every selection change, and keeps the fields ticked.
+            Host.Select((FeatureLayerClass)Host.App.Map.Layers[0], 0);
+            Assert.Equal(new[] { "ID", "NAME" }, fields.CheckedItems.Cast<string>());
             Click(tool, "btnGeneratePoints");
 
             Click(tool, "btnStore", Ui.SaveAs(Path.Combine(_folder, "joined.shp")));

@@ -887,6 +887,10 @@ namespace TELLAVEL.Tools.RandomSampleGenerator.Forms {
                         }
                     }
 
+                    // Bind before ticking, as binding a list clears its ticks. Only the first layer
+                    // binds: later layers add to the same list, which is not bound again.
+                    clbFields.DataSource = fieldNames;
+
                     string strLayerSelName = null;
 
                     // Check all the fields
@@ -897,10 +901,6 @@ namespace TELLAVEL.Tools.RandomSampleGenerator.Forms {
                             this.clbFields.SetItemChecked(intLayer, true);
                         }
                     }
-
-                    // Rebinding inside the loop means the list ends up showing the fields of all
-                    // layers processed so far.
-                    clbFields.DataSource = fieldNames;
                 }
 
                 clbFields.Refresh();
