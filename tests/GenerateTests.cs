@@ -68,6 +68,27 @@ namespace RandomSampleTool.Tests
         }
 
         [Fact]
+        public void ParallelAndFishnetLayoutsCoverEverySelectedPolygon()
+        {
+            // An edge spacing of 60 empties the small square, which comes first.
+            var tool = Open(Polygon(-300, 0, -300, 100, -200, 100, -200, 0), Square(), Polygon(2000, 0, 2000, 1000, 3000, 1000, 3000, 0));
+            const string Incomplete = "Could not generate all requested transects. This may be due to selected area(s) shape or size, or the Edge Spacing value is too large.";
+            foreach (var layout in new[] { "rbLayoutTransectParallel", "rbLayoutTransectFishnet" })
+            {
+                Set(tool, (layout, null), ("tbMinTransectSpacing", "100"), ("tbMinEdgeTransectSpacing", "60"));
+                Assert.Equal(new[] { Incomplete }, Click(tool, "btnGenerateTransects"));
+                Assert.Contains(Lines(), l => l.FromPoint.X < 1000);
+                Assert.Contains(Lines(), l => l.FromPoint.X > 2000);
+            }
+
+            Set(tool, ("tcpPoints", null), ("rbLayoutPointFishnet", null), ("tbMinPointSpacing", "100"), ("tbMinEdgePointSpacing", "60"),
+                ("tbMinPointAzimuth", "0"), ("tbMaxPointAzimuth", "0"));
+            Assert.Equal(new[] { Incomplete }, Click(tool, "btnGeneratePoints"));
+            Assert.Contains(Points(), p => p.X < 1000);
+            Assert.Contains(Points(), p => p.X > 2000);
+        }
+
+        [Fact]
         public void RegularLayoutsPlaceTheNumberAsked()
         {
             var tool = Open(Square());
@@ -138,7 +159,8 @@ namespace RandomSampleTool.Tests
         [Fact]
         public void MoreSamplesThanTheThresholdAreDrawnOnlyWhenTheUserSaysYes()
         {
-            var tool = Open(Square());
+            // The answer holds for every selected polygon.
+            var tool = Open(Square(), Polygon(2000, 0, 2000, 1000, 3000, 1000, 3000, 0));
             Set(tool, ("tbSampleCountWarningThreshold", "5"));
 
             var messages = Click(tool, "btnGenerateTransects", Ui.Press(DialogResult.No));
@@ -147,7 +169,13 @@ namespace RandomSampleTool.Tests
             Assert.Equal("No Transects were Generated", messages.Last());
 
             Click(tool, "btnGenerateTransects", Ui.Press(DialogResult.Yes));
-            Assert.Equal(10, Lines().Count);
+            Assert.Equal(20, Lines().Count);
+
+            Set(tool, ("tcpPoints", null));
+            messages = Click(tool, "btnGeneratePoints", Ui.Press(DialogResult.No));
+            Assert.StartsWith("The current Point Sample settings might result in more than 5 samples", messages[0]);
+            Assert.Empty(Points());
+            Assert.Equal("No Points were Generated", messages.Last());
         }
 
         [Fact]

@@ -36,7 +36,8 @@ namespace TELLAVEL.Tools.RandomSampleGenerator.Classes
             IArray pointArray = new ESRI.ArcGIS.esriSystem.Array();
             IArray polyArray = null;
             IArray spatialArray = null;
-            // The sample count warning is asked only once per run, for the first selected polygon.
+            // The sample count warning is asked only once per run, for the first selected polygon;
+            // its answer holds for every polygon.
             bool hasPrecalcSettings = false;
 
 
@@ -102,9 +103,13 @@ namespace TELLAVEL.Tools.RandomSampleGenerator.Classes
                             if (!hasPrecalcSettings)
                             {
                                 // If the user declines the large-run prompt, no points are drawn
-                                // for the first polygon; later polygons are still processed.
+                                // for any polygon.
                                 checkneeded = EstimateSampleCount(basePolygon);
                                 hasPrecalcSettings = true;
+                                if (!checkneeded)
+                                {
+                                    break;
+                                }
                             }
 
                             IList<IPoint> pointPoints = null;
@@ -222,12 +227,24 @@ namespace TELLAVEL.Tools.RandomSampleGenerator.Classes
                                             
                                             if (!generatedpointPoint.IsEmpty)
                                             {
-                                                AddPoint(generatedpointPoint, layertoprocess, pointFeature, pointArray, graphicsContainer);
+                                                // A Fishnet seed point is not kept: the grid built
+                                                // from it below takes its place.
+                                                if (!regularfishnet)
+                                                {
+                                                    AddPoint(generatedpointPoint, layertoprocess, pointFeature, pointArray, graphicsContainer);
+                                                }
                                                 // Leaves the retry loop after one accepted point.
                                                 break;
                                             }
 
                                             pointFailureCount += 1;
+                                        }
+
+                                        // A point whose tries all failed marks the run as
+                                        // incomplete.
+                                        if (pointFailureCount > Settings.Process.maxtransecttries)
+                                        {
+                                            allPointsGenerated = false;
                                         }
                                     }
                                     else
@@ -238,21 +255,15 @@ namespace TELLAVEL.Tools.RandomSampleGenerator.Classes
 
                                 // if we're generating a fishnet then we start using the regularfishnet test for the second time around
                                 // if we can create transects, then we can create the points via around lines
-                                if (regularfishnet)
+                                // For Fishnet the grid intersections built from this polygon's
+                                // seed point, when one was found, join the points of earlier polygons.
+                                if (regularfishnet && !basePolygon.IsEmpty && !generatedpointPoint.IsEmpty)
                                 {
-                                    // For Fishnet the single seed point is discarded and replaced
-                                    // by the grid intersections built from it.
-                                    pointArray.RemoveAll();
-                                    Utility.DeleteAllActiveLayerGraphics(Map);
-                                    pointArray = CreateRegularPoints(generatedpointPoint, basePolygon, layertoprocess, pointFeature, azimuth, graphicsContainer);
-                                }
-
-                                // Only the last point's retry count is looked at here, so a
-                                // polygon is marked failed when that count reached
-                                // maxtransecttries.
-                                if (!(pointFailureCount < Settings.Process.maxtransecttries))
-                                {
-                                    allPointsGenerated = false;
+                                    IArray gridArray = CreateRegularPoints(generatedpointPoint, basePolygon, layertoprocess, pointFeature, azimuth, graphicsContainer);
+                                    for (int g = 0; g < gridArray.Count; g++)
+                                    {
+                                        pointArray.Add(gridArray.get_Element(g));
+                                    }
                                 }
 
                             }
@@ -559,8 +570,8 @@ namespace TELLAVEL.Tools.RandomSampleGenerator.Classes
                         ? basePolygon.Envelope.Height
                         : basePolygon.Envelope.Width;
                     // The longer envelope side over spacing, doubled; e.g. 1000 by 400 with
-                    // spacing 50 gives 20, then 40.
-                    sampleCount = Convert.ToInt32(s / Settings.Parameters.spacing);
+                    // spacing 50 gives 20, then 40. An empty polygon gives none.
+                    sampleCount = basePolygon.IsEmpty ? 0 : Convert.ToInt32(s / Settings.Parameters.spacing);
                     sampleCount = sampleCount * 2; // Multiply by two so it aligns with older version
 
                     break;

@@ -102,8 +102,7 @@ namespace TELLAVEL.Tools.RandomSampleGenerator.Classes
 
                             // The warning prompt is shown at most once per run, and for Parallel
                             // or Fishnet it is based on the first polygon only. If the user
-                            // declines, only the remaining polygons still run, because proceed is
-                            // reset for each feature.
+                            // declines, no polygon is run.
                             if (!promtedUser)
                             {
                                 if (Settings.Parameters.layoutyype == SampleSettings.enumLayoutType.Parallel ||
@@ -117,6 +116,11 @@ namespace TELLAVEL.Tools.RandomSampleGenerator.Classes
                                 {
                                     proceed = PromtToProceed();
                                     promtedUser = true;
+                                }
+
+                                if (!proceed)
+                                {
+                                    break;
                                 }
                             }
 
@@ -141,9 +145,8 @@ namespace TELLAVEL.Tools.RandomSampleGenerator.Classes
                                 {
                                     if (!basePolygon.IsEmpty)
                                     {
-                                        // The try counter is reset for each sample, so the check
-                                        // after the loop only reflects the last sample of the
-                                        // polygon.
+                                        // The try counter is reset for each sample, and checked
+                                        // for each sample after its tries.
                                         iTransectTryCount = 0;
                                         transectPolyline = new PolylineClass();
                                         spatialIndexPolyline = transectPolyline as ISpatialIndex;
@@ -251,12 +254,23 @@ namespace TELLAVEL.Tools.RandomSampleGenerator.Classes
                                             if (!transectPolyline.IsEmpty)
                                             {
                                                 // The break ends the retry loop, so the try counter
-                                                // stays below the limit for a success.
-                                                AddTransect(transectPolyline, pFLayer, pFeature, transectArray,
-                                                    pGraphicsContainer);
+                                                // stays within the limit for a success. A Parallel or
+                                                // Fishnet seed line is not kept: the set built from
+                                                // it below takes its place.
+                                                if (Settings.Parameters.layoutyype == SampleSettings.enumLayoutType.Random ||
+                                                    Settings.Parameters.layoutyype == SampleSettings.enumLayoutType.Regular)
+                                                {
+                                                    AddTransect(transectPolyline, pFLayer, pFeature, transectArray,
+                                                        pGraphicsContainer);
+                                                }
                                                 break;
                                             }
                                             iTransectTryCount++;
+                                        }
+
+                                        if (iTransectTryCount > Settings.Process.maxtransecttries)
+                                        {
+                                            success = false;
                                         }
                                     }
                                     else
@@ -264,25 +278,23 @@ namespace TELLAVEL.Tools.RandomSampleGenerator.Classes
                                         success = false;
                                     }
                                 }
-                                // The single seed line is replaced by the full parallel or fishnet
-                                // set. RemoveAll also drops transects built for earlier polygons,
-                                // so only the last polygon's set is kept.
+                                // The polygon's seed line, when one was built, is expanded into the
+                                // full parallel or fishnet set, which joins the sets of earlier
+                                // polygons.
                                 switch (Settings.Parameters.layoutyype)
                                 {
                                     case SampleSettings.enumLayoutType.Parallel:
                                     case SampleSettings.enumLayoutType.Fishnet:
-                                        // remove previous transects
-                                        transectArray.RemoveAll();
-                                        Utility.DeleteAllActiveLayerGraphics(Map);
-
-                                        transectArray = GenerateRegularTransects(transectPolyline, basePolygon,
-                                            pFLayer, pFeature, pGraphicsContainer, Settings.Parameters.layoutyype);
+                                        if (!basePolygon.IsEmpty && !transectPolyline.IsEmpty)
+                                        {
+                                            var regularTransects = GenerateRegularTransects(transectPolyline, basePolygon,
+                                                pFLayer, pFeature, pGraphicsContainer, Settings.Parameters.layoutyype);
+                                            for (var r = 0; r < regularTransects.Count; r++)
+                                            {
+                                                transectArray.Add(regularTransects.Element[r]);
+                                            }
+                                        }
                                         break;
-                                }
-
-                                if (iTransectTryCount >= Settings.Process.maxtransecttries)
-                                {
-                                    success = false;
                                 }
                             }
 
@@ -293,9 +305,11 @@ namespace TELLAVEL.Tools.RandomSampleGenerator.Classes
 
 
 
-                // Parallel and Fishnet are also compared with Settings.Parameters.number here,
-                // even though their count comes from the spacing.
-                if (transectArray.Count < Settings.Parameters.number)
+                // Only Random and Regular ask for a number of transects; Parallel and Fishnet
+                // take theirs from the spacing.
+                if ((Settings.Parameters.layoutyype == SampleSettings.enumLayoutType.Random ||
+                     Settings.Parameters.layoutyype == SampleSettings.enumLayoutType.Regular) &&
+                    transectArray.Count < Settings.Parameters.number)
                 {
                     success = false;
                 }
@@ -392,10 +406,7 @@ namespace TELLAVEL.Tools.RandomSampleGenerator.Classes
         {
             IPoint centerPoint = new PointClass();
             var percentAlongCurve = transectPolyline.Length / 2;
-            double distanceFromCurve = double.NaN;
-            var bRightSide = false;
-            transectPolyline.QueryPointAndDistance(esriSegmentExtension.esriNoExtension, transectPolyline.FromPoint,
-                false, centerPoint, ref percentAlongCurve, ref distanceFromCurve, ref bRightSide);
+            transectPolyline.QueryPoint(esriSegmentExtension.esriNoExtension, percentAlongCurve, false, centerPoint);
             return centerPoint;
         }
 
@@ -467,9 +478,8 @@ namespace TELLAVEL.Tools.RandomSampleGenerator.Classes
                                 topologicalOperator.Intersect(basePolygon, esriGeometryDimension.esriGeometry1Dimension)
                                     as IPolyline;
 
-                            // relOp still refers to the unclipped line, so this repeats the
-                            // earlier test and does not check the clipped result.
-                            if (!relOp.Disjoint(basePolygon))
+                            // A line that only touches the polygon clips to nothing.
+                            if (!pLineN.IsEmpty)
                             {
                                 AddTransect(pLineN, pFLayer, pFeature, transectArray, pGraphicsContainer);
                             }
@@ -764,8 +774,9 @@ namespace TELLAVEL.Tools.RandomSampleGenerator.Classes
                 ? basePolygon.Envelope.Height
                 : basePolygon.Envelope.Width;
             // Convert.ToInt32 rounds to the nearest whole number. For example, a 1000-unit
-            // envelope with a spacing of 30 gives 33 lines, and 66 for Fishnet.
-            numberOfPolylines = Convert.ToInt32(envelopeMaxDim/spacing);
+            // envelope with a spacing of 30 gives 33 lines, and 66 for Fishnet. An empty polygon,
+            // whose envelope has no size, gives none.
+            numberOfPolylines = basePolygon.IsEmpty ? 0 : Convert.ToInt32(envelopeMaxDim/spacing);
 
             if (Settings.Parameters.layoutyype == SampleSettings.enumLayoutType.Fishnet)
             {
