@@ -33,8 +33,8 @@ namespace TELLAVEL.Tools.RandomSampleGenerator
         public IMap Map { private get; set; }
 
         /// <summary>
-        /// Each element is an array holding the geometry at index 0 and, when spatial join is on,
-        /// the joined row at index 1.
+        /// Each element is an array holding the geometry at index 0 and the row of the polygon it
+        /// lies in at index 1, from which a spatial join copies its fields.
         /// </summary>
         public IArray SampleArray { private get; set; }
 
@@ -164,8 +164,6 @@ namespace TELLAVEL.Tools.RandomSampleGenerator
                                     }
 
                                     lineAzimuth = Utility.Angleazimuth(angleLine);
-                                    // Coordinates are written to fields declared as integers, so
-                                    // any decimals are lost when stored.
                                     lineLength = ((IPolyline)sampleGeom).Length;
 
                                     x1 = ((IPolyline)sampleGeom).FromPoint.X;
@@ -205,14 +203,18 @@ namespace TELLAVEL.Tools.RandomSampleGenerator
 
 
 
-                            // Subtracting the declination and adding 360 to a negative result
-                            // keeps the bearing at or above 0. Example: azimuth 2 with declination
-                            // 5 gives 357.
+                            // Subtracting the declination and wrapping the result keeps the
+                            // bearing from 0 to below 360. Example: azimuth 2 with declination 5
+                            // gives 357, and azimuth 358 with declination -5 gives 3.
                             double magneticBearing = Math.Round(lineAzimuth, 3) - this.SampleSettings.Parameters.magneticdeclination;
 
                             if (magneticBearing < 0)
                             {
                                 magneticBearing = 360 + magneticBearing;
+                            }
+                            else if (magneticBearing >= 360)
+                            {
+                                magneticBearing = magneticBearing - 360;
                             }
 
                             featureBuffer.set_Value(featureBuffer.Fields.FindField("MagBrg"), magneticBearing);
@@ -223,13 +225,15 @@ namespace TELLAVEL.Tools.RandomSampleGenerator
 
                                 IField field = null;
 
-                                // Each joined field is copied under its own name, except ID, which
-                                // goes to ID_2 to avoid clashing with the sample ID.
+                                // Each joined field is copied under its own name, except one named
+                                // as a field of the sample (ID, Length, X...), all of which come
+                                // before MagBrg: it goes to its name with _2, as CreateFeatureClass
+                                // renamed it.
                                 foreach (string fieldname in this.SampleSettings.Process.fieldstostore)
                                 {
                                     field = spFields.Field[spFields.FindField(fieldname)];
 
-                                    if (field.Name.ToLower() != "id")
+                                    if (featureBuffer.Fields.FindField(field.Name) > featureBuffer.Fields.FindField("MagBrg"))
                                     {
                                         featureBuffer.set_Value(featureBuffer.Fields.FindField(field.Name), sampleRow.Value[sampleRow.Fields.FindField(field.Name)]);
                                     }
@@ -479,15 +483,14 @@ namespace TELLAVEL.Tools.RandomSampleGenerator
                 field = new FieldClass();
                 fieldEdit = field as IFieldEdit;
                 fieldEdit.Name = "Azimuth";
-                // Azimuth, Length and MagBrg are declared as integers, so values rounded to 3
-                // places are stored without decimals.
-                fieldEdit.Type = esriFieldType.esriFieldTypeInteger;
+                // Bearings, lengths and coordinates keep their decimals.
+                fieldEdit.Type = esriFieldType.esriFieldTypeDouble;
                 fieldsEdit.AddField(field);
 
                 field = new FieldClass();
                 fieldEdit = field as IFieldEdit;
                 fieldEdit.Name = "Length";
-                fieldEdit.Type = esriFieldType.esriFieldTypeInteger;
+                fieldEdit.Type = esriFieldType.esriFieldTypeDouble;
 
                 fieldsEdit.AddField(field);
 
@@ -497,28 +500,28 @@ namespace TELLAVEL.Tools.RandomSampleGenerator
                         field = new FieldClass();
                         fieldEdit = field as IFieldEdit;
                         fieldEdit.Name = "X1";
-                        fieldEdit.Type = esriFieldType.esriFieldTypeInteger;
+                        fieldEdit.Type = esriFieldType.esriFieldTypeDouble;
 
                         fieldsEdit.AddField(field);
 
                         field = new FieldClass();
                         fieldEdit = field as IFieldEdit;
                         fieldEdit.Name = "Y1";
-                        fieldEdit.Type = esriFieldType.esriFieldTypeInteger;
+                        fieldEdit.Type = esriFieldType.esriFieldTypeDouble;
 
                         fieldsEdit.AddField(field);
 
                         field = new FieldClass();
                         fieldEdit = field as IFieldEdit;
                         fieldEdit.Name = "X2";
-                        fieldEdit.Type = esriFieldType.esriFieldTypeInteger;
+                        fieldEdit.Type = esriFieldType.esriFieldTypeDouble;
 
                         fieldsEdit.AddField(field);
 
                         field = new FieldClass();
                         fieldEdit = field as IFieldEdit;
                         fieldEdit.Name = "Y2";
-                        fieldEdit.Type = esriFieldType.esriFieldTypeInteger;
+                        fieldEdit.Type = esriFieldType.esriFieldTypeDouble;
 
                         fieldsEdit.AddField(field);
                         break;
@@ -526,14 +529,14 @@ namespace TELLAVEL.Tools.RandomSampleGenerator
                         field = new FieldClass();
                         fieldEdit = field as IFieldEdit;
                         fieldEdit.Name = "X";
-                        fieldEdit.Type = esriFieldType.esriFieldTypeInteger;
+                        fieldEdit.Type = esriFieldType.esriFieldTypeDouble;
 
                         fieldsEdit.AddField(field);
 
                         field = new FieldClass();
                         fieldEdit = field as IFieldEdit;
                         fieldEdit.Name = "Y";
-                        fieldEdit.Type = esriFieldType.esriFieldTypeInteger;
+                        fieldEdit.Type = esriFieldType.esriFieldTypeDouble;
 
                         fieldsEdit.AddField(field);
                         break;
@@ -545,7 +548,7 @@ namespace TELLAVEL.Tools.RandomSampleGenerator
                 field = new FieldClass();
                 fieldEdit = field as IFieldEdit;
                 fieldEdit.Name = "MagBrg";
-                fieldEdit.Type = esriFieldType.esriFieldTypeInteger;
+                fieldEdit.Type = esriFieldType.esriFieldTypeDouble;
 
                 fieldsEdit.AddField(field);
 

@@ -4,6 +4,7 @@ using System.IO;
 using System.Linq;
 using System.Windows.Forms;
 using ESRI.ArcGIS.Carto;
+using ESRI.ArcGIS.Geodatabase;
 using ESRI.ArcGIS.Geometry;
 using NetTopologySuite.IO.Esri;
 using TELLAVEL.Tools.RandomSampleGenerator;
@@ -38,8 +39,11 @@ namespace RandomSampleTool.Tests
             var saved = Shapefile.ReadAllFeatures(Path.Combine(_folder, "points.shp"));
             Assert.Equal(new[] { "ID", "Azimuth", "Length", "X", "Y", "MagBrg" }, saved[0].Attributes.GetNames());
             Assert.Equal(new[] { 1, 2, 3, 4, 5 }, saved.Select(f => Convert.ToInt32(f.Attributes["ID"])));
-            Assert.Equal(points.Select(p => Convert.ToInt32(p.X)), saved.Select(f => Convert.ToInt32(f.Attributes["X"])));
-            Assert.Equal(points.Select(p => Convert.ToInt32(p.Y)), saved.Select(f => Convert.ToInt32(f.Attributes["Y"])));
+            for (var i = 0; i < points.Count; i++)
+            {
+                Assert.Equal(points[i].X, (double)saved[i].Attributes["X"], 6);
+                Assert.Equal(points[i].Y, (double)saved[i].Attributes["Y"], 6);
+            }
             Assert.All(saved, f => Assert.Equal(355, Convert.ToInt32(f.Attributes["MagBrg"])));
             Assert.Equal(points[2].X, saved[2].Geometry.Coordinate.X, 6);
             Assert.DoesNotContain(Host.App.Map.Layers, l => l.Name == "points.shp");
@@ -61,14 +65,37 @@ namespace RandomSampleTool.Tests
             {
                 ILine segment = new LineClass();
                 segment.PutCoords(lines[i].FromPoint, lines[i].ToPoint);
-                var azimuth = Convert.ToInt32(Math.Round(Utility.Angleazimuth(segment), 3));
-                Assert.Equal(azimuth, Convert.ToInt32(saved[i].Attributes["Azimuth"]));
-                Assert.Equal(azimuth, Convert.ToInt32(saved[i].Attributes["MagBrg"]));
-                Assert.Equal(Convert.ToInt32(Math.Round(lines[i].Length, 3)), Convert.ToInt32(saved[i].Attributes["Length"]));
-                Assert.Equal(Convert.ToInt32(lines[i].FromPoint.X), Convert.ToInt32(saved[i].Attributes["X1"]));
-                Assert.Equal(Convert.ToInt32(lines[i].ToPoint.Y), Convert.ToInt32(saved[i].Attributes["Y2"]));
+                var azimuth = Math.Round(Utility.Angleazimuth(segment), 3);
+                Assert.Equal(azimuth, (double)saved[i].Attributes["Azimuth"], 6);
+                Assert.Equal(azimuth, (double)saved[i].Attributes["MagBrg"], 6);
+                Assert.Equal(Math.Round(lines[i].Length, 3), (double)saved[i].Attributes["Length"], 6);
+                Assert.Equal(lines[i].FromPoint.X, (double)saved[i].Attributes["X1"], 6);
+                Assert.Equal(lines[i].ToPoint.Y, (double)saved[i].Attributes["Y2"], 6);
             }
             Assert.Equal(File.ReadAllText(Path.Combine(_folder, "transects.prj")), Wkt(27700));
+
+            // A westerly declination can take the magnetic bearing past north: it wraps round to 3.
+            Set(tool, ("rbAngleAllSet", null), ("tbMinTransectAzimuth", "358"), ("tbMagDecl", "-5"));
+            Click(tool, "btnGenerateTransects");
+            Click(tool, "btnStore", Ui.SaveAs(Path.Combine(_folder, "north.shp")));
+            Assert.All(Shapefile.ReadAllFeatures(Path.Combine(_folder, "north.shp")), f => Assert.Equal(3, (double)f.Attributes["MagBrg"], 3));
+        }
+
+        [Fact]
+        public void SaveIsOfferedOnlyForTheTabsSamplesFromTheLastGenerate()
+        {
+            var tool = Open(Square());
+            Set(tool, ("tcpPoints", null));
+            Assert.False(tool.Get<Button>("btnStore").Enabled);
+
+            Click(tool, "btnGeneratePoints");
+            Set(tool, ("tcpTransects", null));
+            Assert.False(tool.Get<Button>("btnStore").Enabled);
+            Click(tool, "btnGenerateTransects");
+            Set(tool, ("tcpPoints", null));
+            Assert.False(tool.Get<Button>("btnStore").Enabled);
+            Set(tool, ("tcpTransects", null));
+            Assert.True(tool.Get<Button>("btnStore").Enabled);
         }
 
         [Fact]
@@ -110,6 +137,43 @@ namespace RandomSampleTool.Tests
             Assert.All(saved, f => Assert.Equal(100, Convert.ToInt32(f.Attributes["ID_2"])));
             Assert.All(saved, f => Assert.Equal("Parcel 0", ((string)f.Attributes["NAME"]).Trim()));
             Assert.Equal(new[] { 1, 2 }, saved.Select(f => Convert.ToInt32(f.Attributes["ID"])));
+
+            // Any joined field named as a field of the sample goes to its name with _2.
+            var area = PolygonLayer("Area", Square());
+            ((FieldClass)area.FeatureClass.Fields.get_Field(2)).Name = "Length";
+            Host.Reset(area);
+            tool = Host.Open();
+            Set(tool, ("tcpPoints", null), ("tbPointNumber", "2"), ("rbNeverAdd", null), ("cbSpatialJoin", "true"));
+            Click(tool, "btnGeneratePoints");
+            Click(tool, "btnStore", Ui.SaveAs(Path.Combine(_folder, "length.shp")));
+
+            saved = Shapefile.ReadAllFeatures(Path.Combine(_folder, "length.shp"));
+            Assert.Equal(new[] { "ID", "Azimuth", "Length", "X", "Y", "MagBrg", "Length_2", "NAME" }, saved[0].Attributes.GetNames());
+            Assert.All(saved, f => Assert.Equal(0, (double)f.Attributes["Length"]));
+            Assert.All(saved, f => Assert.Equal(100, Convert.ToInt32(f.Attributes["Length_2"])));
+        }
+
+        [Fact]
+        public void TheJoinListsTheChosenLayersFieldsOnceALayerHasASelection()
+        {
+            var area = PolygonLayer("Area", Square());
+            var other = PolygonLayer("Other", Polygon(2000, 0, 2000, 1000, 3000, 1000, 3000, 0));
+            ((FieldClass)other.FeatureClass.Fields.get_Field(3)).Name = "OWNER";
+            foreach (var layer in new[] { area, other }) ((SelectionSet)layer.SelectionSet).Features.Clear();
+            Host.Reset(area, other);
+            var tool = Host.Open();
+            Set(tool, ("cbSpatialJoin", "true"));
+            var layers = tool.Get<ComboBox>("cbSPJoinLayers");
+            var fields = tool.Get<CheckedListBox>("clbFields");
+            Assert.False(layers.Enabled);
+
+            Host.Select(area, 0);
+            Host.Select(other, 0, true);
+            Assert.True(layers.Enabled);
+            Assert.Equal(new[] { "Other", "Area" }, layers.Items.Cast<string>());
+            Assert.Equal(new[] { "ID", "OWNER" }, fields.Items.Cast<string>());
+            Ui.Run(() => layers.SelectedItem = "Area");
+            Assert.Equal(new[] { "ID", "NAME" }, fields.Items.Cast<string>());
         }
 
         [Fact]

@@ -438,6 +438,7 @@ namespace TELLAVEL.Tools.RandomSampleGenerator.Forms {
                 // the polygon subset below can be sampled.
                 cbSPJoinLayers.DataSource = cSelFeatLayerArraylist;
                 cbSPJoinLayers.SelectedIndex = 0;
+                cbSPJoinLayers.Enabled = true;
             }
             else {
                 cbSPJoinLayers.Enabled = false;
@@ -530,6 +531,9 @@ namespace TELLAVEL.Tools.RandomSampleGenerator.Forms {
             try {
                 // Get input settings
                 GeneratorSettings = GetCurrentTransectSettings();
+                // Only this run's samples can be saved, with these settings.
+                GeneratedTransectArray = null;
+                GeneratedPointArray = null;
 
                 // Disable Settings Form
                 this.Enabled = false;
@@ -557,6 +561,9 @@ namespace TELLAVEL.Tools.RandomSampleGenerator.Forms {
             try {
                 // Get input settings
                 GeneratorSettings = GetCurrentPointSettings();
+                // Only this run's samples can be saved, with these settings.
+                GeneratedTransectArray = null;
+                GeneratedPointArray = null;
 
                 // Disable Settings Form
                 this.Enabled = false;
@@ -827,8 +834,8 @@ namespace TELLAVEL.Tools.RandomSampleGenerator.Forms {
             var cSampleStorage = new SampleStorage(SampleMode);
 
             try {
-                // The mode comes from the current tab, not from the last generate. Switching tabs
-                // after generating saves the other array, which may still be null.
+                // The mode comes from the current tab, whose Save is enabled only when the last
+                // generate produced that tab's samples.
                 switch (SampleMode) {
                     case (enumSampleMode.Transect):
 
@@ -866,13 +873,13 @@ namespace TELLAVEL.Tools.RandomSampleGenerator.Forms {
         }
 
         private void cbSPJoinLayers_SelectedIndexChanged(object sender, EventArgs e) {
-            var selectedLayers = (ArrayList) cbSPJoinLayers.DataSource;
+            var selectedLayers = new ArrayList { cbSPJoinLayers.SelectedItem };
             var fieldNames = new ArrayList();
             IFeatureLayer cTmpFeatLayer = null;
             IField cField = null;
 
             try {
-                // Populate the field list with the field names of the selected layers
+                // Populate the field list with the field names of the chosen layer
                 foreach (string strLayerName in selectedLayers) {
                     // Cast the selected item to a layer
                     cTmpFeatLayer = Utility.get_FeatureLayer(strLayerName, cMap);
@@ -887,8 +894,7 @@ namespace TELLAVEL.Tools.RandomSampleGenerator.Forms {
                         }
                     }
 
-                    // Bind before ticking, as binding a list clears its ticks. Only the first layer
-                    // binds: later layers add to the same list, which is not bound again.
+                    // Bind before ticking, as binding a list clears its ticks.
                     clbFields.DataSource = fieldNames;
 
                     string strLayerSelName = null;
@@ -1115,7 +1121,7 @@ namespace TELLAVEL.Tools.RandomSampleGenerator.Forms {
             // tab changes which mode saving uses.
             if (tcTransectTool.SelectedTab.Text.ToLower() == "transects")
             {
-                this.btnStore.Enabled = true;
+                this.btnStore.Enabled = (GeneratedTransectArray != null) && (GeneratedTransectArray.Count > 0);
                 // SampleMode decides which generated array bthStore saves. Before any tab change
                 // it holds the enum default, Transect.
                 SampleMode = enumSampleMode.Transect;
@@ -1124,7 +1130,7 @@ namespace TELLAVEL.Tools.RandomSampleGenerator.Forms {
             }
             else if (tcTransectTool.SelectedTab.Text.ToLower() == "points")
             {
-                this.btnStore.Enabled = true;
+                this.btnStore.Enabled = (GeneratedPointArray != null) && (GeneratedPointArray.Count > 0);
                 this.btnStore.Text = "Save Points";
                 SampleMode = enumSampleMode.Point;
                 this.btnStore.Visible = true;
