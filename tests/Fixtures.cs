@@ -8,10 +8,10 @@ namespace RandomSampleTool.Tests
     /// <summary>Geometries and in-memory layers for the tests.</summary>
     internal static class Fixtures
     {
-        /// <summary>A 1000 by 1000 square.</summary>
-        public static IPolygon Square()
+        /// <summary>A 1000 by 1000 square, its lower left corner at (x, 0).</summary>
+        public static IPolygon Square(double x = 0)
         {
-            return Polygon(0, 0, 0, 1000, 1000, 1000, 1000, 0);
+            return Polygon(x, 0, x, 1000, x + 1000, 1000, x + 1000, 0);
         }
 
         /// <summary>A U: a 1000 by 1000 square with a notch 200 wide from the top down to y = 300.</summary>

@@ -71,7 +71,7 @@ namespace RandomSampleTool.Tests
         public void ParallelAndFishnetLayoutsCoverEverySelectedPolygon()
         {
             // An edge spacing of 60 empties the small square, which comes first.
-            var tool = Open(Polygon(-300, 0, -300, 100, -200, 100, -200, 0), Square(), Polygon(2000, 0, 2000, 1000, 3000, 1000, 3000, 0));
+            var tool = Open(Polygon(-300, 0, -300, 100, -200, 100, -200, 0), Square(), Square(2000));
             const string Incomplete = "Could not generate all requested transects. This may be due to selected area(s) shape or size, or the Edge Spacing value is too large.";
             foreach (var layout in new[] { "rbLayoutTransectParallel", "rbLayoutTransectFishnet" })
             {
@@ -160,7 +160,7 @@ namespace RandomSampleTool.Tests
         public void MoreSamplesThanTheThresholdAreDrawnOnlyWhenTheUserSaysYes()
         {
             // The answer holds for every selected polygon.
-            var tool = Open(Square(), Polygon(2000, 0, 2000, 1000, 3000, 1000, 3000, 0));
+            var tool = Open(Square(), Square(2000));
             Set(tool, ("tbSampleCountWarningThreshold", "5"));
 
             var messages = Click(tool, "btnGenerateTransects", Ui.Press(DialogResult.No));

@@ -157,7 +157,7 @@ namespace RandomSampleTool.Tests
         public void TheJoinListsTheChosenLayersFieldsOnceALayerHasASelection()
         {
             var area = PolygonLayer("Area", Square());
-            var other = PolygonLayer("Other", Polygon(2000, 0, 2000, 1000, 3000, 1000, 3000, 0));
+            var other = PolygonLayer("Other", Square(2000));
             ((FieldClass)other.FeatureClass.Fields.get_Field(3)).Name = "OWNER";
             foreach (var layer in new[] { area, other }) ((SelectionSet)layer.SelectionSet).Features.Clear();
             Host.Reset(area, other);
