@@ -33,7 +33,7 @@ namespace TELLAVEL.Tools.RandomSampleGenerator
         public enumDataViewAdd addtodataview { get; set; }
         public bool spatialjoin { get; set; }
 
-        public enumLayoutType layoutyype { get; set; }
+        public enumLayoutType layouttype { get; set; }
         public enumLengthType lengthtype { get; set; }
         public Settings.Type type { get; set; }
 

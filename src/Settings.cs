@@ -70,7 +70,7 @@ namespace TELLAVEL.Tools.RandomSampleGenerator
                 // written here change the caller's settings too; the finally block puts the layout
                 // type back to Regular.
                 pointGenerator = new PointGenerator { Map = generator.Map, Settings = generator.Settings };
-                pointGenerator.Settings.Parameters.layoutyype = SampleSettings.enumLayoutType.Fishnet;
+                pointGenerator.Settings.Parameters.layouttype = SampleSettings.enumLayoutType.Fishnet;
                 // Edge spacing is raised to at least maxlength.
                 if (pointGenerator.Settings.Parameters.edgespacing <= pointGenerator.Settings.Parameters.maxlength)
                 {
@@ -188,7 +188,7 @@ namespace TELLAVEL.Tools.RandomSampleGenerator
 
                 System.Windows.Forms.Application.DoEvents();
                 pointGenerator = null;
-                this.Parameters.layoutyype = SampleSettings.enumLayoutType.Regular;
+                this.Parameters.layouttype = SampleSettings.enumLayoutType.Regular;
 
             }
 

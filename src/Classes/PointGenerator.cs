@@ -85,7 +85,7 @@ namespace TELLAVEL.Tools.RandomSampleGenerator.Classes
 
                             // Fishnet needs only one seed point, from which the whole grid is
                             // built; other layouts draw the requested number.
-                            switch (Settings.Parameters.layoutyype)
+                            switch (Settings.Parameters.layouttype)
                             {
                                 case SampleSettings.enumLayoutType.Random:
                                 case SampleSettings.enumLayoutType.Regular:
@@ -113,7 +113,7 @@ namespace TELLAVEL.Tools.RandomSampleGenerator.Classes
                             }
 
                             IList<IPoint> pointPoints = null;
-                            if (Settings.Parameters.layoutyype == SampleSettings.enumLayoutType.Regular)
+                            if (Settings.Parameters.layouttype == SampleSettings.enumLayoutType.Regular)
                             {
                                 // Regular layout takes its points from Settings; an empty result
                                 // counts as a failed polygon.
@@ -156,7 +156,7 @@ namespace TELLAVEL.Tools.RandomSampleGenerator.Classes
                                         generatedpointPoint = new ESRI.ArcGIS.Geometry.Point();
                                         ESRI.ArcGIS.Geometry.IPoint seedpointPoint = null;
                                         // if this is a regular sample set seed points as previously generated sample set
-                                        if (Settings.Parameters.layoutyype == SampleSettings.enumLayoutType.Regular)
+                                        if (Settings.Parameters.layouttype == SampleSettings.enumLayoutType.Regular)
                                         {
                                             seedpointPoint = pointPoints[i - 1];
                                         }
@@ -331,7 +331,7 @@ namespace TELLAVEL.Tools.RandomSampleGenerator.Classes
                             new SampleSettings(Settings.Type.Transects)
                             {
                                 addtodataview = SampleSettings.enumDataViewAdd.NeverAdd,
-                                layoutyype = SampleSettings.enumLayoutType.Fishnet,
+                                layouttype = SampleSettings.enumLayoutType.Fishnet,
                                 azimuthtype = SampleSettings.enumOrientationType.AllRandom,
                                 edgespacing = Settings.Parameters.edgespacing,
                                 labelling = false,
@@ -533,7 +533,7 @@ namespace TELLAVEL.Tools.RandomSampleGenerator.Classes
             string s = null;
 
             // Spacing is required only for Fishnet, because it sets the grid step.
-            if (Settings.Parameters.layoutyype != SampleSettings.enumLayoutType.Random & Settings.Parameters.layoutyype != SampleSettings.enumLayoutType.Regular)
+            if (Settings.Parameters.layouttype != SampleSettings.enumLayoutType.Random & Settings.Parameters.layouttype != SampleSettings.enumLayoutType.Regular)
             {
                 if (Settings.Parameters.spacing <= 0f)
                 {
@@ -559,7 +559,7 @@ namespace TELLAVEL.Tools.RandomSampleGenerator.Classes
             var Ret = true;
             int sampleCount = 0;
             int sampleCountWarningThreshold = Settings.Process.samplecountwarningthreshold;
-            switch (Settings.Parameters.layoutyype)
+            switch (Settings.Parameters.layouttype)
             {
                 case SampleSettings.enumLayoutType.Random:
                 case SampleSettings.enumLayoutType.Regular:                    

@@ -30,7 +30,7 @@ namespace TELLAVEL.Tools.RandomSampleGenerator.Classes
             var success = true;
             IArray transectArray = new ESRI.ArcGIS.esriSystem.ArrayClass();
             IArray pFeatureArray = null;
-            var promtedUser = false;
+            var promptedUser = false;
 
             try
             {
@@ -82,7 +82,7 @@ namespace TELLAVEL.Tools.RandomSampleGenerator.Classes
                             var pEnumLengthType = Settings.Parameters.lengthtype;
                             var numberOfSamples = 0;
 
-                            switch (Settings.Parameters.layoutyype)
+                            switch (Settings.Parameters.layouttype)
                             {
                                 case SampleSettings.enumLayoutType.Random:
                                 case SampleSettings.enumLayoutType.Regular:
@@ -103,19 +103,19 @@ namespace TELLAVEL.Tools.RandomSampleGenerator.Classes
                             // The warning prompt is shown at most once per run, and for Parallel
                             // or Fishnet it is based on the first polygon only. If the user
                             // declines, no polygon is run.
-                            if (!promtedUser)
+                            if (!promptedUser)
                             {
-                                if (Settings.Parameters.layoutyype == SampleSettings.enumLayoutType.Parallel ||
-                                    Settings.Parameters.layoutyype == SampleSettings.enumLayoutType.Fishnet)
+                                if (Settings.Parameters.layouttype == SampleSettings.enumLayoutType.Parallel ||
+                                    Settings.Parameters.layouttype == SampleSettings.enumLayoutType.Fishnet)
                                 {
                                     proceed = EstimateSampleCount(basePolygon);
-                                    promtedUser = true;
+                                    promptedUser = true;
                                 }
 
                                 else if (numberOfSamples > Settings.Process.samplecountwarningthreshold)
                                 {
-                                    proceed = PromtToProceed();
-                                    promtedUser = true;
+                                    proceed = PromptToProceed();
+                                    promptedUser = true;
                                 }
 
                                 if (!proceed)
@@ -126,7 +126,7 @@ namespace TELLAVEL.Tools.RandomSampleGenerator.Classes
 
                             IList<IPoint> preseededPoints = null;
 
-                            if (Settings.Parameters.layoutyype == SampleSettings.enumLayoutType.Regular)
+                            if (Settings.Parameters.layouttype == SampleSettings.enumLayoutType.Regular)
                             {
                                 preseededPoints = Settings.PreSeededPoints(basePolygon, this);
                                 // Regular layout indexes preseededPoints by sample number, so it
@@ -153,7 +153,7 @@ namespace TELLAVEL.Tools.RandomSampleGenerator.Classes
                                         IPoint preSeededPoint = null;
 
 
-                                        if (Settings.Parameters.layoutyype == SampleSettings.enumLayoutType.Regular)
+                                        if (Settings.Parameters.layouttype == SampleSettings.enumLayoutType.Regular)
                                         {
                                             preSeededPoint = preseededPoints[i - 1];
                                         }
@@ -257,8 +257,8 @@ namespace TELLAVEL.Tools.RandomSampleGenerator.Classes
                                                 // stays within the limit for a success. A Parallel or
                                                 // Fishnet seed line is not kept: the set built from
                                                 // it below takes its place.
-                                                if (Settings.Parameters.layoutyype == SampleSettings.enumLayoutType.Random ||
-                                                    Settings.Parameters.layoutyype == SampleSettings.enumLayoutType.Regular)
+                                                if (Settings.Parameters.layouttype == SampleSettings.enumLayoutType.Random ||
+                                                    Settings.Parameters.layouttype == SampleSettings.enumLayoutType.Regular)
                                                 {
                                                     AddTransect(transectPolyline, pFLayer, pFeature, transectArray,
                                                         pGraphicsContainer);
@@ -281,14 +281,14 @@ namespace TELLAVEL.Tools.RandomSampleGenerator.Classes
                                 // The polygon's seed line, when one was built, is expanded into the
                                 // full parallel or fishnet set, which joins the sets of earlier
                                 // polygons.
-                                switch (Settings.Parameters.layoutyype)
+                                switch (Settings.Parameters.layouttype)
                                 {
                                     case SampleSettings.enumLayoutType.Parallel:
                                     case SampleSettings.enumLayoutType.Fishnet:
                                         if (!basePolygon.IsEmpty && !transectPolyline.IsEmpty)
                                         {
                                             var regularTransects = GenerateRegularTransects(transectPolyline, basePolygon,
-                                                pFLayer, pFeature, pGraphicsContainer, Settings.Parameters.layoutyype);
+                                                pFLayer, pFeature, pGraphicsContainer, Settings.Parameters.layouttype);
                                             for (var r = 0; r < regularTransects.Count; r++)
                                             {
                                                 transectArray.Add(regularTransects.Element[r]);
@@ -307,8 +307,8 @@ namespace TELLAVEL.Tools.RandomSampleGenerator.Classes
 
                 // Only Random and Regular ask for a number of transects; Parallel and Fishnet
                 // take theirs from the spacing.
-                if ((Settings.Parameters.layoutyype == SampleSettings.enumLayoutType.Random ||
-                     Settings.Parameters.layoutyype == SampleSettings.enumLayoutType.Regular) &&
+                if ((Settings.Parameters.layouttype == SampleSettings.enumLayoutType.Random ||
+                     Settings.Parameters.layouttype == SampleSettings.enumLayoutType.Regular) &&
                     transectArray.Count < Settings.Parameters.number)
                 {
                     success = false;
@@ -715,7 +715,7 @@ namespace TELLAVEL.Tools.RandomSampleGenerator.Classes
             string message = null;
 
             // transectspacing
-            switch (Settings.Parameters.layoutyype)
+            switch (Settings.Parameters.layouttype)
             {
                 case SampleSettings.enumLayoutType.Random:
                 case SampleSettings.enumLayoutType.Regular:
@@ -747,7 +747,7 @@ namespace TELLAVEL.Tools.RandomSampleGenerator.Classes
         {
             var proceed = true;
             var numberOfPolylines = 0;
-            switch (Settings.Parameters.layoutyype)
+            switch (Settings.Parameters.layouttype)
             {
                 case SampleSettings.enumLayoutType.Random:
                 case SampleSettings.enumLayoutType.Regular:
@@ -761,7 +761,7 @@ namespace TELLAVEL.Tools.RandomSampleGenerator.Classes
 
             if (numberOfPolylines > Settings.Process.samplecountwarningthreshold)
             {
-                proceed = PromtToProceed();
+                proceed = PromptToProceed();
             }
 
             return proceed;
@@ -778,7 +778,7 @@ namespace TELLAVEL.Tools.RandomSampleGenerator.Classes
             // whose envelope has no size, gives none.
             numberOfPolylines = basePolygon.IsEmpty ? 0 : Convert.ToInt32(envelopeMaxDim/spacing);
 
-            if (Settings.Parameters.layoutyype == SampleSettings.enumLayoutType.Fishnet)
+            if (Settings.Parameters.layouttype == SampleSettings.enumLayoutType.Fishnet)
             {
                 numberOfPolylines *= 2;
             }
@@ -788,7 +788,7 @@ namespace TELLAVEL.Tools.RandomSampleGenerator.Classes
         /// <summary>
         /// Returns false only when the user answers No.
         /// </summary>
-        private bool PromtToProceed()
+        private bool PromptToProceed()
         {
             var proceed = true;
 

@@ -335,7 +335,7 @@ namespace TELLAVEL.Tools.RandomSampleGenerator.Forms
             this.rbLayoutTransectFishnet.TabIndex = 2;
             this.rbLayoutTransectFishnet.Text = "Fishnet";
             this.rbLayoutTransectFishnet.UseVisualStyleBackColor = true;
-            this.rbLayoutTransectFishnet.CheckedChanged += new System.EventHandler(this.rbLayouGridded_CheckedChanged);
+            this.rbLayoutTransectFishnet.CheckedChanged += new System.EventHandler(this.rbLayoutFishnet_CheckedChanged);
             // 
             // rbLayoutTransectParallel
             // 
@@ -1164,7 +1164,7 @@ namespace TELLAVEL.Tools.RandomSampleGenerator.Forms
             this.btnStore.Size = new System.Drawing.Size(120, 23);
             this.btnStore.TabIndex = 5;
             this.btnStore.Text = "Save Transects";
-            this.btnStore.Click += new System.EventHandler(this.bthStore_Click);
+            this.btnStore.Click += new System.EventHandler(this.btnStore_Click);
             // 
             // btnClear
             // 

@@ -593,13 +593,13 @@ namespace TELLAVEL.Tools.RandomSampleGenerator.Forms {
 
             // Layout
             if (rbLayoutPointRandom.Checked) {
-                objSettings.Parameters.layoutyype = SampleSettings.enumLayoutType.Random;
+                objSettings.Parameters.layouttype = SampleSettings.enumLayoutType.Random;
             }
             else if (rbLayoutPointFishnet.Checked) {
-                objSettings.Parameters.layoutyype = SampleSettings.enumLayoutType.Fishnet;
+                objSettings.Parameters.layouttype = SampleSettings.enumLayoutType.Fishnet;
             }
             else if (rbLayoutPointRegular.Checked) {
-                objSettings.Parameters.layoutyype = SampleSettings.enumLayoutType.Regular;
+                objSettings.Parameters.layouttype = SampleSettings.enumLayoutType.Regular;
             }
 
             // Number
@@ -664,16 +664,16 @@ namespace TELLAVEL.Tools.RandomSampleGenerator.Forms {
             objSettings.Process.layertoprocess = Utility.get_FeatureLayer(cbLayerToTransect.SelectedItem.ToString(), cMap);
 
             if (rbLayoutTransectRandom.Checked) {
-                objSettings.Parameters.layoutyype = SampleSettings.enumLayoutType.Random;
+                objSettings.Parameters.layouttype = SampleSettings.enumLayoutType.Random;
             }
             else if (rbLayoutTransectParallel.Checked) {
-                objSettings.Parameters.layoutyype = SampleSettings.enumLayoutType.Parallel;
+                objSettings.Parameters.layouttype = SampleSettings.enumLayoutType.Parallel;
             }
             else if (rbLayoutTransectFishnet.Checked) {
-                objSettings.Parameters.layoutyype = SampleSettings.enumLayoutType.Fishnet;
+                objSettings.Parameters.layouttype = SampleSettings.enumLayoutType.Fishnet;
             }
             else if (rbLayoutTransectRegular.Checked) {
-                objSettings.Parameters.layoutyype = SampleSettings.enumLayoutType.Regular;
+                objSettings.Parameters.layouttype = SampleSettings.enumLayoutType.Regular;
             }
 
             objSettings.Parameters.number = Convert.ToInt32(tbTransectNumber.Text);
@@ -830,7 +830,7 @@ namespace TELLAVEL.Tools.RandomSampleGenerator.Forms {
             }
         }
 
-        private void bthStore_Click(object sender, EventArgs e) {
+        private void btnStore_Click(object sender, EventArgs e) {
             var cSampleStorage = new SampleStorage(SampleMode);
 
             try {
@@ -1009,11 +1009,11 @@ namespace TELLAVEL.Tools.RandomSampleGenerator.Forms {
 
         private void rbLayoutParallel_CheckedChanged(object sender, EventArgs e)
         {
-            this.EnableOffestLayoutControls();
+            this.EnableOffsetLayoutControls();
         }
 
-        private void rbLayouGridded_CheckedChanged(object sender, EventArgs e) {
-            this.EnableOffestLayoutControls();
+        private void rbLayoutFishnet_CheckedChanged(object sender, EventArgs e) {
+            this.EnableOffsetLayoutControls();
         }
 
         private void rbLayoutTransectRegular_CheckedChanged(object sender, EventArgs e)
@@ -1058,7 +1058,7 @@ namespace TELLAVEL.Tools.RandomSampleGenerator.Forms {
         /// <summary>
         /// Parallel and fishnet layouts take no count, run edge to edge, and forbid overlap.
         /// </summary>
-        private void EnableOffestLayoutControls() {
+        private void EnableOffsetLayoutControls() {
             lblNumOfTransects.Enabled = false;
             tbTransectNumber.Enabled = false;
             rbLengthEdge.Checked = true;
@@ -1122,7 +1122,7 @@ namespace TELLAVEL.Tools.RandomSampleGenerator.Forms {
             if (tcTransectTool.SelectedTab.Text.ToLower() == "transects")
             {
                 this.btnStore.Enabled = (GeneratedTransectArray != null) && (GeneratedTransectArray.Count > 0);
-                // SampleMode decides which generated array bthStore saves. Before any tab change
+                // SampleMode decides which generated array btnStore_Click saves. Before any tab change
                 // it holds the enum default, Transect.
                 SampleMode = enumSampleMode.Transect;
                 this.btnStore.Text = "Save Transects";
