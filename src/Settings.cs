@@ -78,7 +78,7 @@ namespace TELLAVEL.Tools.RandomSampleGenerator
                 }
 
                 double step = 0;
-                int countoflines = 0;
+                int sampleCount = 0;
                 // Start from the longer envelope side divided by the wanted count, then halve it.
                 // Example: width 1000, height 400, number 10 gives 100, then 50.
                 double spacing = (basePolygon.Envelope.Height > basePolygon.Envelope.Width) ? basePolygon.Envelope.Height / pointGenerator.Settings.Parameters.number : basePolygon.Envelope.Width / pointGenerator.Settings.Parameters.number;
@@ -95,18 +95,18 @@ namespace TELLAVEL.Tools.RandomSampleGenerator
                 while ((pointArray == null || pointArray.Count != pointGenerator.Settings.Parameters.number) && tries <= pointGenerator.Settings.Process.maxtransecttries)
                 {
 
-                    if (countoflines != pointGenerator.Settings.Parameters.number)
+                    if (sampleCount != pointGenerator.Settings.Parameters.number)
                     {
-                        if (countoflines > 0)
+                        if (sampleCount > 0)
                         {
                             // Relative miss between the last count and the target. Example: 8
                             // found with 10 wanted gives 0.2.
-                            double magic = (Math.Abs(countoflines - this.Parameters.number)) / Convert.ToDouble(this.Parameters.number);
+                            double relativeMiss = (Math.Abs(sampleCount - this.Parameters.number)) / Convert.ToDouble(this.Parameters.number);
 
                             // Too few samples shrinks the spacing and too many widens it, by a
                             // tenth of the spacing times the miss. Example: spacing 50 with a miss
                             // of 0.2 becomes 49.
-                            spacing = (countoflines < pointGenerator.Settings.Parameters.number) ? spacing -= (spacing / 10) * magic : spacing += (spacing / 10) * magic;
+                            spacing = (sampleCount < pointGenerator.Settings.Parameters.number) ? spacing -= (spacing / 10) * relativeMiss : spacing += (spacing / 10) * relativeMiss;
 
                         }
                     }
@@ -131,9 +131,9 @@ namespace TELLAVEL.Tools.RandomSampleGenerator
 
 
 
-                    countoflines = pointArray.Count;
+                    sampleCount = pointArray.Count;
 
-                    System.Diagnostics.Debug.WriteLine($"Sample Count {countoflines}");
+                    System.Diagnostics.Debug.WriteLine($"Sample Count {sampleCount}");
 
                     IArea area = basePolygon as IArea;
 

@@ -38,7 +38,7 @@ namespace TELLAVEL.Tools.RandomSampleGenerator.Classes
             IArray spatialArray = null;
             // The sample count warning is asked only once per run, for the first selected polygon;
             // its answer holds for every polygon.
-            bool hasPrecalcSettings = false;
+            bool promptedUser = false;
 
 
             try
@@ -73,10 +73,10 @@ namespace TELLAVEL.Tools.RandomSampleGenerator.Classes
                             if (Settings.Parameters.edgespacing > 0)
                             {
                                 IClone geoClone = basePolygon as IClone;
-                                ITopologicalOperator pRegionalopterator5 = geoClone.Clone() as ITopologicalOperator;
+                                ITopologicalOperator topologicalOperator = geoClone.Clone() as ITopologicalOperator;
                                 // A negative buffer shrinks the polygon so points stay at least
                                 // edgespacing inside its edge; a large value can leave it empty.
-                                basePolygon = pRegionalopterator5.Buffer(Settings.Parameters.edgespacing * -1) as IPolygon;
+                                basePolygon = topologicalOperator.Buffer(Settings.Parameters.edgespacing * -1) as IPolygon;
                             }
 
                             spatialArray = null;
@@ -99,14 +99,14 @@ namespace TELLAVEL.Tools.RandomSampleGenerator.Classes
                                     throw new ArgumentOutOfRangeException();
                             }
 
-                            bool checkneeded = true;
-                            if (!hasPrecalcSettings)
+                            bool proceed = true;
+                            if (!promptedUser)
                             {
                                 // If the user declines the large-run prompt, no points are drawn
                                 // for any polygon.
-                                checkneeded = EstimateSampleCount(basePolygon);
-                                hasPrecalcSettings = true;
-                                if (!checkneeded)
+                                proceed = EstimateSampleCount(basePolygon);
+                                promptedUser = true;
+                                if (!proceed)
                                 {
                                     break;
                                 }
@@ -122,7 +122,7 @@ namespace TELLAVEL.Tools.RandomSampleGenerator.Classes
                                 if (pointPoints == null || pointPoints.Count == 0)
                                 {
                                     allPointsGenerated = false;
-                                    checkneeded = false;
+                                    proceed = false;
                                 }
                             }
 
@@ -139,11 +139,11 @@ namespace TELLAVEL.Tools.RandomSampleGenerator.Classes
                                     }
                                 }
                                 // Pre-seeded points replace random drawing for this polygon.
-                                checkneeded = false;
+                                proceed = false;
                             }
 
 
-                            if (checkneeded == true)
+                            if (proceed == true)
                             {
                                 for (int i = 1; i <= samplecount; i++)
                                 {
@@ -313,12 +313,12 @@ namespace TELLAVEL.Tools.RandomSampleGenerator.Classes
                 //now move this to the end of our line (as we need to create a start and    end point)
                 IPoint temppoint = new PointClass();
                 temppoint.PutCoords(pointPoint.X, pointPoint.Y);
-                ITransform2D movetopPoint = (temppoint as ITransform2D);
+                ITransform2D moveToPoint = (temppoint as ITransform2D);
                 // Moves half a unit back against the azimuth, so the base line runs from the seed
                 // point along the reverse bearing.
-                movetopPoint.Move(System.Math.Sin(dAzimuth) * dLength * -1 / 2, System.Math.Cos(dAzimuth) * dLength * -1 / 2);
+                moveToPoint.Move(System.Math.Sin(dAzimuth) * dLength * -1 / 2, System.Math.Cos(dAzimuth) * dLength * -1 / 2);
                 //set this as our 'to' point of our line
-                baseLine.ToPoint = movetopPoint as IPoint;
+                baseLine.ToPoint = moveToPoint as IPoint;
 
                 // A transect generator is configured from this run's spacing, edge gap and azimuth
                 // range, and never adds lines to the data view.
@@ -405,9 +405,9 @@ namespace TELLAVEL.Tools.RandomSampleGenerator.Classes
 
                 // A vertex shared by four line ends is where two grid lines cross; ends on the
                 // polygon edge have fewer and are dropped.
-                var orderedVertPoints = vertPoints.Where(inter => inter.Value == 4);
+                var crossingPoints = vertPoints.Where(inter => inter.Value == 4);
 
-                foreach (var inter in orderedVertPoints)
+                foreach (var inter in crossingPoints)
                 {
                     AddPoint(inter.Key, pFLayer, pFeature, pointArray, pGraphicsContainer);
                 }
@@ -450,18 +450,18 @@ namespace TELLAVEL.Tools.RandomSampleGenerator.Classes
             var nestedarray = new ESRI.ArcGIS.esriSystem.Array();
             nestedarray.Add(pointPoint);
 
-            var fieldClass = pFLayer.FeatureClass;
-            IFeatureBuffer fieldBuffer = fieldClass.CreateFeatureBuffer();
+            var featureClass = pFLayer.FeatureClass;
+            IFeatureBuffer featureBuffer = featureClass.CreateFeatureBuffer();
 
             for (int j = 0; j <= pFeature.Fields.FieldCount - 1; j++)
             {
                 // Geometry, ObjectID and non-editable fields are skipped; the copy uses the same
                 // field index in both, so the buffer's fields must line up with the feature's.
-                if (fieldBuffer.Fields.get_Field(j).Type != esriFieldType.esriFieldTypeGeometry & fieldBuffer.Fields.get_Field(j).Type != esriFieldType.esriFieldTypeOID & fieldBuffer.Fields.get_Field(j).Editable)
+                if (featureBuffer.Fields.get_Field(j).Type != esriFieldType.esriFieldTypeGeometry & featureBuffer.Fields.get_Field(j).Type != esriFieldType.esriFieldTypeOID & featureBuffer.Fields.get_Field(j).Editable)
                 {
                     try
                     {
-                        fieldBuffer.set_Value(j, pFeature.get_Value(j));
+                        featureBuffer.set_Value(j, pFeature.get_Value(j));
                     }
                     catch (Exception)
                     {
@@ -469,7 +469,7 @@ namespace TELLAVEL.Tools.RandomSampleGenerator.Classes
                     }
                 }
             }
-            nestedarray.Add(fieldBuffer);
+            nestedarray.Add(featureBuffer);
 
             pointArray.Add(nestedarray);
 
@@ -503,13 +503,13 @@ namespace TELLAVEL.Tools.RandomSampleGenerator.Classes
 
             //generate the point
             IPoint newPoint = new PointClass();
-            int q = 0;
+            int tries = 0;
             double x = 0;
             double y = 0;
 
             // Rejection sampling within the envelope, at most maxseedstartpoints tries; a thin
             // polygon filling little of its envelope fails more often.
-            while (q < pointSettings.Process.maxseedstartpoints)
+            while (tries < pointSettings.Process.maxseedstartpoints)
             {
                 x = RandomNumber(pEnvelope.XMin, pEnvelope.XMax);
                 y = RandomNumber(pEnvelope.YMin, pEnvelope.YMax);
@@ -521,7 +521,7 @@ namespace TELLAVEL.Tools.RandomSampleGenerator.Classes
                     break;
                 }
                 
-                q += 1;
+                tries += 1;
             }
 
             return seedPoint;
@@ -566,12 +566,12 @@ namespace TELLAVEL.Tools.RandomSampleGenerator.Classes
                     sampleCount = Settings.Parameters.number;
                     break;
                 case SampleSettings.enumLayoutType.Fishnet:
-                    double s = basePolygon.Envelope.Height > basePolygon.Envelope.Width
+                    double envelopeMaxDim = basePolygon.Envelope.Height > basePolygon.Envelope.Width
                         ? basePolygon.Envelope.Height
                         : basePolygon.Envelope.Width;
                     // The longer envelope side over spacing, doubled; e.g. 1000 by 400 with
                     // spacing 50 gives 20, then 40. An empty polygon gives none.
-                    sampleCount = basePolygon.IsEmpty ? 0 : Convert.ToInt32(s / Settings.Parameters.spacing);
+                    sampleCount = basePolygon.IsEmpty ? 0 : Convert.ToInt32(envelopeMaxDim / Settings.Parameters.spacing);
                     sampleCount = sampleCount * 2; // Multiply by two so it aligns with older version
 
                     break;

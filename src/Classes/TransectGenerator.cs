@@ -405,8 +405,8 @@ namespace TELLAVEL.Tools.RandomSampleGenerator.Classes
         private static IPoint GetPolylineCenterPoint(IPolyline transectPolyline)
         {
             IPoint centerPoint = new PointClass();
-            var percentAlongCurve = transectPolyline.Length / 2;
-            transectPolyline.QueryPoint(esriSegmentExtension.esriNoExtension, percentAlongCurve, false, centerPoint);
+            var distanceAlongCurve = transectPolyline.Length / 2;
+            transectPolyline.QueryPoint(esriSegmentExtension.esriNoExtension, distanceAlongCurve, false, centerPoint);
             return centerPoint;
         }
 

@@ -897,14 +897,14 @@ namespace TELLAVEL.Tools.RandomSampleGenerator.Forms {
                     // Bind before ticking, as binding a list clears its ticks.
                     clbFields.DataSource = fieldNames;
 
-                    string strLayerSelName = null;
+                    string strFieldName = null;
 
                     // Check all the fields
-                    for (int intLayer = 0; intLayer <= this.clbFields.Items.Count - 1; intLayer++) {
-                        strLayerSelName = this.clbFields.Items[intLayer].ToString();
+                    for (int intItem = 0; intItem <= this.clbFields.Items.Count - 1; intItem++) {
+                        strFieldName = this.clbFields.Items[intItem].ToString();
 
-                        if (strLayerSelName.ToLower() != "shape") {
-                            this.clbFields.SetItemChecked(intLayer, true);
+                        if (strFieldName.ToLower() != "shape") {
+                            this.clbFields.SetItemChecked(intItem, true);
                         }
                     }
                 }
@@ -954,9 +954,9 @@ namespace TELLAVEL.Tools.RandomSampleGenerator.Forms {
         }
 
         private void btnHelpPDF_Click(object sender, EventArgs e) {
-            string strPDF = GetAssemblyDirectoryName();
+            string strAssemblyDir = GetAssemblyDirectoryName();
 
-            var pdfPath = strPDF + @"\Documentation\TELLAVEL Random Sample Generator Add-in for ArcGIS Desktop.pdf";
+            var pdfPath = strAssemblyDir + @"\Documentation\TELLAVEL Random Sample Generator Add-in for ArcGIS Desktop.pdf";
             
             System.Diagnostics.Debug.Write(pdfPath);
 
@@ -964,7 +964,7 @@ namespace TELLAVEL.Tools.RandomSampleGenerator.Forms {
             // encoded as %20.
             if (!File.Exists(pdfPath))
             {
-                pdfPath = strPDF + @"\" + @"Documentation\TELLAVEL Random Sample Generator Add-in for ArcGIS Desktop.pdf".Replace(" ", "%20");
+                pdfPath = strAssemblyDir + @"\" + @"Documentation\TELLAVEL Random Sample Generator Add-in for ArcGIS Desktop.pdf".Replace(" ", "%20");
                 System.Diagnostics.Debug.Write(pdfPath);
             }
 
