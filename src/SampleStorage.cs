@@ -47,7 +47,6 @@ namespace TELLAVEL.Tools.RandomSampleGenerator
         {
             bool returnValue = false;
             IGxDialog dlg = null;
-            IGxObjectFilter esriFilterProjectFiles = null;
 
             string parentFolderPath = null;
             string sampleFileName = null;
@@ -119,8 +118,7 @@ namespace TELLAVEL.Tools.RandomSampleGenerator
                         featureCursor = sampleFeatureClass.Insert(true);
                         featureBuffer = sampleFeatureClass.CreateFeatureBuffer();
 
-                        // Runs over every sample index from 0 to Count - 1.
-                        for (int i = 0; !(i > this.SampleArray.Count - 1); i++)
+                        for (int i = 0; i < this.SampleArray.Count; i++)
                         {
 
                             sampleGeometry = this.SampleArray.Element[i] as IArray;
@@ -465,7 +463,7 @@ namespace TELLAVEL.Tools.RandomSampleGenerator
 
 
                 IFeatureLayer featureLayer = this.SampleSettings.Process.layertoprocess;
-                IGeoDataset geoDataSet = (IGeoDataset)featureLayer; ;
+                IGeoDataset geoDataSet = (IGeoDataset)featureLayer;
                 // The new class uses the spatial reference of the layer being processed.
                 geometryDefEdit.SpatialReference_2 = geoDataSet.SpatialReference;
 

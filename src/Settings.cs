@@ -57,8 +57,7 @@ namespace TELLAVEL.Tools.RandomSampleGenerator
         /// </summary>
         public IList<IPoint> PreSeededPoints(IPolygon basePolygon, Generator generator)
         {
-            IActiveView view = (IActiveView)generator.Map;
-            IGraphicsContainer graphicsContainer = view as IGraphicsContainer;
+            IGraphicsContainer graphicsContainer = generator.Map as IGraphicsContainer;
 
             IList<IPoint> preSeededPoints = null;
 
@@ -77,7 +76,6 @@ namespace TELLAVEL.Tools.RandomSampleGenerator
                     pointGenerator.Settings.Parameters.edgespacing = pointGenerator.Settings.Parameters.maxlength;
                 }
 
-                double step = 0;
                 int sampleCount = 0;
                 // Start from the longer envelope side divided by the wanted count, then halve it.
                 // Example: width 1000, height 400, number 10 gives 100, then 50.
@@ -106,7 +104,7 @@ namespace TELLAVEL.Tools.RandomSampleGenerator
                             // Too few samples shrinks the spacing and too many widens it, by a
                             // tenth of the spacing times the miss. Example: spacing 50 with a miss
                             // of 0.2 becomes 49.
-                            spacing = (sampleCount < pointGenerator.Settings.Parameters.number) ? spacing -= (spacing / 10) * relativeMiss : spacing += (spacing / 10) * relativeMiss;
+                            spacing = (sampleCount < pointGenerator.Settings.Parameters.number) ? spacing - (spacing / 10) * relativeMiss : spacing + (spacing / 10) * relativeMiss;
 
                         }
                     }

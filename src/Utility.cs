@@ -228,11 +228,10 @@ namespace TELLAVEL.Tools.RandomSampleGenerator
 
             // set the colour from the parameter
             IColor pColor = new RgbColorClass();
-            System.Drawing.Color colour = new System.Drawing.Color();
             // The colour string is read in reverse order, "B,G,R", and FromArgb takes red, green,
             // blue. For example "0,0,255" gives pure red. A string with fewer than three parts
             // throws.
-            colour = System.Drawing.Color.FromArgb(Convert.ToInt32(pColour.Split(',')[2]), Convert.ToInt32(pColour.Split(',')[1]), Convert.ToInt32(pColour.Split(',')[0]));
+            System.Drawing.Color colour = System.Drawing.Color.FromArgb(Convert.ToInt32(pColour.Split(',')[2]), Convert.ToInt32(pColour.Split(',')[1]), Convert.ToInt32(pColour.Split(',')[0]));
             // ToArgb packs alpha into the high byte; IColor.RGB stores colours as red in the low
             // byte, so the bytes land swapped, which is why the setting is written as "B,G,R".
             pColor.RGB = colour.ToArgb();
@@ -241,8 +240,7 @@ namespace TELLAVEL.Tools.RandomSampleGenerator
             // getting set to draw the line on the display.
             pLineElement.Symbol = pSimpleLineSymbol;
             IElement pElement = pLineElement as IElement;
-            IGeometry pGeom = pPolyline as IGeometry;
-            pElement.Geometry = pGeom;
+            pElement.Geometry = pPolyline;
 
             // adding a graphic
             pGraphicsContainer.AddElement(pElement, 0);
@@ -264,17 +262,15 @@ namespace TELLAVEL.Tools.RandomSampleGenerator
 
             // set the colour from the parameter
             IColor pColor = new RgbColorClass();
-            System.Drawing.Color colour = new System.Drawing.Color();
             // The same "B,G,R" parsing and byte swap as VisualisePolyline.
-            colour = System.Drawing.Color.FromArgb(Convert.ToInt32(pColour.Split(',')[2]), Convert.ToInt32(pColour.Split(',')[1]), Convert.ToInt32(pColour.Split(',')[0]));
+            System.Drawing.Color colour = System.Drawing.Color.FromArgb(Convert.ToInt32(pColour.Split(',')[2]), Convert.ToInt32(pColour.Split(',')[1]), Convert.ToInt32(pColour.Split(',')[0]));
             pColor.RGB = colour.ToArgb();
             pSimpleMarkerSymbol.Color = pColor;
 
             // getting set to draw the point on the display.
             pMarkerElement.Symbol = pSimpleMarkerSymbol;
             IElement pElement = pMarkerElement as IElement;
-            IGeometry pGeom = pPoint as IGeometry;
-            pElement.Geometry = pGeom;
+            pElement.Geometry = pPoint;
 
             // adding a graphic
             pGraphicsContainer.AddElement(pElement, 0);
@@ -293,7 +289,6 @@ namespace TELLAVEL.Tools.RandomSampleGenerator
             // initiate the elements
             IElement pElement = null;
             ITextElement pTextEle = new TextElementClass();
-            pTextEle.Symbol.VerticalAlignment = esriTextVerticalAlignment.esriTVACenter;
             pTextEle.Symbol.VerticalAlignment = esriTextVerticalAlignment.esriTVACenter;
             // Assigning pTextSymbol replaces the whole symbol, so the vertical alignment set just
             // above does not survive; the text symbol's own alignment applies.
@@ -377,8 +372,7 @@ namespace TELLAVEL.Tools.RandomSampleGenerator
 
                 //color
                 IColor pMaskColor = new RgbColorClass(); //color
-                System.Drawing.Color whiteLabelColour = System.Drawing.Color.White;
-                pMaskColor.RGB = whiteLabelColour.ToArgb();
+                pMaskColor.RGB = System.Drawing.Color.White.ToArgb();
 
                 //outline
                 ILineSymbol pOutline = new SimpleLineSymbol();
@@ -393,7 +387,7 @@ namespace TELLAVEL.Tools.RandomSampleGenerator
                 // labels readable over lines.
                 pMask.MaskSize = maskSize;
                 pMask.MaskStyle = esriMaskStyle.esriMSHalo;
-                pMask.MaskSymbol = (IFillSymbol)pBackFillSymbol;
+                pMask.MaskSymbol = pBackFillSymbol;
             }
             catch (Exception ex)
             {

@@ -51,8 +51,7 @@ namespace TELLAVEL.Tools.RandomSampleGenerator.Classes
 
         private static double rnd()
         {
-            double randomMath = random.NextDouble();
-            return randomMath;
+            return random.NextDouble();
         }
 
         #endregion Private Methods

@@ -34,7 +34,6 @@ namespace TELLAVEL.Tools.RandomSampleGenerator.Classes
             var allPointsGenerated = true;
 
             IArray pointArray = new ESRI.ArcGIS.esriSystem.Array();
-            IArray polyArray = null;
             IArray spatialArray = null;
             // The sample count warning is asked only once per run, for the first selected polygon;
             // its answer holds for every polygon.
@@ -52,9 +51,8 @@ namespace TELLAVEL.Tools.RandomSampleGenerator.Classes
                     // DO NOT TEST IF PSELECTION IS NULL...
                     if (pSelSet.Count > 0)
                     {
-                        IFeatureCursor pointFeatureCursor = null;
                         IFeature pointFeature = null;
-                        ICursor pFCursor = pointFeatureCursor as ICursor;
+                        ICursor pFCursor;
                         // Recycling cursor; each feature is used before the next NextFeature call.
                         pSelSet.Search(null, true, out pFCursor);
                         pointFeature = ((IFeatureCursor) pFCursor).NextFeature();

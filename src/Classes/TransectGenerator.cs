@@ -44,13 +44,11 @@ namespace TELLAVEL.Tools.RandomSampleGenerator.Classes
                     if (selectionSet.Count > 0)
                     {
 
-                        IFeatureCursor featureCursor = null;
                         IFeature pFeature = null;
 
-                        // The cast of a null cursor only declares the out variable; Search assigns
-                        // the real cursor. Passing true for recycling means each feature object is
-                        // reused by the next NextFeature call.
-                        var cursor = (ICursor) featureCursor;
+                        // Passing true for recycling means each feature object is reused by the
+                        // next NextFeature call.
+                        ICursor cursor;
                         selectionSet.Search(null, true, out cursor);
                         pFeature = ((IFeatureCursor) cursor).NextFeature();
                         double azimuth = 0;
@@ -211,8 +209,7 @@ namespace TELLAVEL.Tools.RandomSampleGenerator.Classes
                                                     {
                                                         pFeatureArray = transectArray.Element[X] as IArray;
                                                         pRelGeometry =
-                                                            pFeatureArray.Element[0] as IPolyline as
-                                                                IRelationalOperator;
+                                                            pFeatureArray.Element[0] as IRelationalOperator;
                                                         if (pRelGeometry.Crosses(transectPolyline))
                                                         {
                                                             transectPolyline.SetEmpty();
@@ -235,8 +232,7 @@ namespace TELLAVEL.Tools.RandomSampleGenerator.Classes
                                                         {
                                                             pFeatureArray = transectArray.Element[X] as IArray;
                                                             pProxiOperatorPointLocation =
-                                                                pFeatureArray.Element[0] as IPolyline as
-                                                                    IProximityOperator;
+                                                                pFeatureArray.Element[0] as IProximityOperator;
 
 
                                                             if (
@@ -582,9 +578,6 @@ namespace TELLAVEL.Tools.RandomSampleGenerator.Classes
             double? linelength, SampleSettings.enumLengthType
                 enumLengthType, IPoint preSeededPoint = null)
         {
-            var pActiveView = Map as IActiveView;
-            var pGraphicsContainer = pActiveView as IGraphicsContainer;
-
             IPolyline transectPolyline = null;
             var env = basePolygon.Envelope;
 
@@ -627,10 +620,8 @@ namespace TELLAVEL.Tools.RandomSampleGenerator.Classes
             }
             Debug.WriteLine("Start Point - " + startPoint.X + "," + startPoint.Y);
 
-            IPoint reversePoint = null;
-            IPoint forwardPoint = null;
-            reversePoint = new PointClass();
-            forwardPoint = new PointClass();
+            IPoint reversePoint = new PointClass();
+            IPoint forwardPoint = new PointClass();
 
             ITransform2D pTransform2D = null;
             IRelationalOperator relationalOperator = null;
@@ -700,9 +691,7 @@ namespace TELLAVEL.Tools.RandomSampleGenerator.Classes
             pConstructFromMtoBound.ConstructExtended(pTransPolyline, basePolygon,
                 (int) esriCurveExtension.esriRelocateEnds, ref extensionsPerformed);
 
-            pTransPolyline = pConstructFromMtoBound as IPolyline;
-
-            return pTransPolyline;
+            return pConstructFromMtoBound as IPolyline;
         }
 
         /// <summary>

@@ -107,9 +107,7 @@ namespace TELLAVEL.Tools.RandomSampleGenerator.Forms {
 
                     // This repeats the FileInfo.Exists test above, so the throw in the else branch
                     // can only be reached if the file vanishes between the two checks.
-                    bool exists = File.Exists(strcConfigFile);
-
-                    if (exists) {
+                    if (File.Exists(strcConfigFile)) {
                         doc = XDocument.Load(strcConfigFile);
 
                         // Get SampleSettings
@@ -324,14 +322,10 @@ namespace TELLAVEL.Tools.RandomSampleGenerator.Forms {
         /// </summary>
         /// <returns>Assembly Directory as string</returns>
         private static string GetAssemblyDirectoryName() {
-            string assemblyName;
-
             // Get assembly path
             Assembly currentAssem = Assembly.GetExecutingAssembly();
             var fileInfo = new FileInfo(currentAssem.Location);
-            assemblyName = fileInfo.DirectoryName;
-
-            return assemblyName;
+            return fileInfo.DirectoryName;
         }
 
         /// <summary>
