@@ -272,7 +272,7 @@ namespace TELLAVEL.Tools.RandomSampleGenerator
                     else if (this.SampleSettings.Parameters.addtodataview == global::TELLAVEL.Tools.RandomSampleGenerator.SampleSettings.enumDataViewAdd.Prompt)
                     {
 
-                        DialogResult result = MessageBox.Show($"Would you like to add the Sample {this.SampleMode}layer to the current Data View?", "TELLAVEL Random Sample Generator", MessageBoxButtons.YesNo);
+                        DialogResult result = MessageBox.Show($"Would you like to add the Sample {this.SampleMode}layer to the current Data View?", Static.DialogTitle, MessageBoxButtons.YesNo);
 
                         if (result == DialogResult.Yes)
                         {

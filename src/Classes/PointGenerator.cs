@@ -277,7 +277,7 @@ namespace TELLAVEL.Tools.RandomSampleGenerator.Classes
 
                 if (!allPointsGenerated)
                 {
-                    MessageBox.Show("Could not generate all requested transects. This may be due to selected area(s) shape or size, or the Edge Spacing value is too large.", "TELLAVEL Random Sample Generator", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                    MessageBox.Show("Could not generate all requested transects. This may be due to selected area(s) shape or size, or the Edge Spacing value is too large.", Static.DialogTitle, MessageBoxButtons.OK, MessageBoxIcon.Warning);
                 }
                 
             }
@@ -542,7 +542,7 @@ namespace TELLAVEL.Tools.RandomSampleGenerator.Classes
             if (!string.IsNullOrEmpty(s))
             {
                 Ret = false;
-                MessageBox.Show(s, "TELLAVEL Random Sample Generator",
+                MessageBox.Show(s, Static.DialogTitle,
                     MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
             return Ret;
@@ -578,7 +578,7 @@ namespace TELLAVEL.Tools.RandomSampleGenerator.Classes
             {
 
                 DialogResult confresult = MessageBox.Show(string.Format("The current Point Sample settings might result in more than {0} samples and may take some time to generate.\r Do you wish to proceed?", sampleCountWarningThreshold),
-                "TELLAVEL Random Sample Generator", MessageBoxButtons.YesNo, MessageBoxIcon.Question);
+                Static.DialogTitle, MessageBoxButtons.YesNo, MessageBoxIcon.Question);
                 if (confresult == DialogResult.No)
                 {
                     Ret = false;

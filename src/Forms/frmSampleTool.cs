@@ -95,7 +95,7 @@ namespace TELLAVEL.Tools.RandomSampleGenerator.Forms {
 
                 // The file name is fixed and must sit beside the add-in assembly, whatever
                 // directory that is loaded from.
-                var strcConfigFile = strcAssemblyDir + @"\TELLAVEL.Tools.RandomSampleTool.config";
+                var strcConfigFile = strcAssemblyDir + @"\" + Static.configFileName;
 
                 objSettings.ConfigFilePath = strcConfigFile;
 
@@ -300,7 +300,7 @@ namespace TELLAVEL.Tools.RandomSampleGenerator.Forms {
                 }
                 else {
                     MessageBox.Show("Could not find the configuration xml file '" + configFile.Name + "' in folder '" + configFile.DirectoryName, 
-                        "TELLAVEL Random Sample Generator", 
+                        Static.DialogTitle, 
                         MessageBoxButtons.OK, 
                         MessageBoxIcon.Asterisk);
                     // A missing file returns null instead of a Settings object, so callers must
@@ -547,7 +547,7 @@ namespace TELLAVEL.Tools.RandomSampleGenerator.Forms {
                 this.Cursor = Cursors.Default;
                 this.Enabled = true;
 
-                MessageBox.Show("An Error Occurred Generating the Parameters: " + Environment.NewLine + ex.Message + Environment.NewLine + (ex.InnerException != null ? ex.InnerException.Message : string.Empty), "TELLAVEL Random Sample Generator");
+                MessageBox.Show("An Error Occurred Generating the Parameters: " + Environment.NewLine + ex.Message + Environment.NewLine + (ex.InnerException != null ? ex.InnerException.Message : string.Empty), Static.DialogTitle);
             }
         }
 
@@ -574,7 +574,7 @@ namespace TELLAVEL.Tools.RandomSampleGenerator.Forms {
                 this.Cursor = Cursors.Default;
                 this.Enabled = true;
 
-                MessageBox.Show("An Error Occurred Generating the Parameters: " + Environment.NewLine + ex.Message + Environment.NewLine + (ex.InnerException != null ? ex.InnerException.Message : string.Empty), "TELLAVEL Random Sample Generator");
+                MessageBox.Show("An Error Occurred Generating the Parameters: " + Environment.NewLine + ex.Message + Environment.NewLine + (ex.InnerException != null ? ex.InnerException.Message : string.Empty), Static.DialogTitle);
             }
         }
 
@@ -760,7 +760,7 @@ namespace TELLAVEL.Tools.RandomSampleGenerator.Forms {
                     }
                     else {
                         MessageBox.Show("No Points were Generated", 
-                                        "TELLAVEL Random Sample Generator", 
+                                        Static.DialogTitle, 
                                         MessageBoxButtons.OK, 
                                         MessageBoxIcon.Error);
                     }
@@ -794,7 +794,7 @@ namespace TELLAVEL.Tools.RandomSampleGenerator.Forms {
                     }
                     else {
                         MessageBox.Show("No Transects were Generated", 
-                                        "TELLAVEL Random Sample Generator", 
+                                        Static.DialogTitle, 
                                         MessageBoxButtons.OK, 
                                         MessageBoxIcon.Error);
                     }
@@ -854,7 +854,7 @@ namespace TELLAVEL.Tools.RandomSampleGenerator.Forms {
                 // saving can be retried.
                 if (!blnSaved) {
                     MessageBox.Show("Transects were not Saved", 
-                                    "TELLAVEL Random Sample Generator", 
+                                    Static.DialogTitle, 
                                     MessageBoxButtons.OK, 
                                     MessageBoxIcon.Error);
                 }
@@ -862,7 +862,7 @@ namespace TELLAVEL.Tools.RandomSampleGenerator.Forms {
                 ((IActiveView)cMap).PartialRefresh(esriViewDrawPhase.esriViewGraphics, null, null);
             }
             catch (Exception ex) {
-                MessageBox.Show("An Error Occurred Saving the Parameters: " + Environment.NewLine + ex.Message, "TELLAVEL Random Sample Generator");
+                MessageBox.Show("An Error Occurred Saving the Parameters: " + Environment.NewLine + ex.Message, Static.DialogTitle);
             }
         }
 
@@ -950,7 +950,7 @@ namespace TELLAVEL.Tools.RandomSampleGenerator.Forms {
         private void btnHelpPDF_Click(object sender, EventArgs e) {
             string strAssemblyDir = GetAssemblyDirectoryName();
 
-            var pdfPath = strAssemblyDir + @"\Documentation\TELLAVEL Random Sample Generator Add-in for ArcGIS Desktop.pdf";
+            var pdfPath = strAssemblyDir + @"\" + Static.helpPDFFileName;
             
             System.Diagnostics.Debug.Write(pdfPath);
 
@@ -958,7 +958,7 @@ namespace TELLAVEL.Tools.RandomSampleGenerator.Forms {
             // encoded as %20.
             if (!File.Exists(pdfPath))
             {
-                pdfPath = strAssemblyDir + @"\" + @"Documentation\TELLAVEL Random Sample Generator Add-in for ArcGIS Desktop.pdf".Replace(" ", "%20");
+                pdfPath = strAssemblyDir + @"\" + Static.helpPDFFileName.Replace(" ", "%20");
                 System.Diagnostics.Debug.Write(pdfPath);
             }
 
@@ -970,7 +970,7 @@ namespace TELLAVEL.Tools.RandomSampleGenerator.Forms {
             }
             catch (Exception ex)
             {
-                MessageBox.Show("An Error Occurred Opening the Help PDF: " + Environment.NewLine + ex.Message, "TELLAVEL Random Sample Generator");
+                MessageBox.Show("An Error Occurred Opening the Help PDF: " + Environment.NewLine + ex.Message, Static.DialogTitle);
             }
         }
 
@@ -1139,7 +1139,7 @@ namespace TELLAVEL.Tools.RandomSampleGenerator.Forms {
 
         private static void ShowValidationErrorMessage(string errorMsg) {
             MessageBox.Show(errorMsg, 
-                            "TELLAVEL Random Sample Generator", 
+                            Static.DialogTitle, 
                             MessageBoxButtons.OK, 
                             MessageBoxIcon.Error);
         }
