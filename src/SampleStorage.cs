@@ -29,7 +29,7 @@ namespace TELLAVEL.Tools.RandomSampleGenerator
             this.SampleMode = sampleMode;
         }
 
-        public Settings SampleSettings { private get; set; }
+        public Settings Settings { private get; set; }
         public IMap Map { private get; set; }
 
         /// <summary>
@@ -73,7 +73,7 @@ namespace TELLAVEL.Tools.RandomSampleGenerator
                 dlg.Title = $"Save Random Sample ({this.SampleMode}) FeatureClass";
                 // Default name is the configured base name, the sample mode and a .shp extension;
                 // the extension is removed in CreateFeatureClass.
-                dlg.Name = $"{this.SampleSettings.Storage.defaultfeatureclassname}_{this.SampleMode}.shp";
+                dlg.Name = $"{this.Settings.Storage.defaultfeatureclassname}_{this.SampleMode}.shp";
 
                 if (!dlg.DoModalSave(0))
                 {
@@ -92,7 +92,7 @@ namespace TELLAVEL.Tools.RandomSampleGenerator
 
                     IFields spFields = null;
 
-                    if (this.SampleSettings.Parameters.spatialjoin)
+                    if (this.Settings.Parameters.spatialjoin)
                     {
 
                         // Field definitions come from the first sample's joined row, so every row
@@ -204,7 +204,7 @@ namespace TELLAVEL.Tools.RandomSampleGenerator
                             // Subtracting the declination and wrapping the result keeps the
                             // bearing from 0 to below 360. Example: azimuth 2 with declination 5
                             // gives 357, and azimuth 358 with declination -5 gives 3.
-                            double magneticBearing = Math.Round(lineAzimuth, 3) - this.SampleSettings.Parameters.magneticdeclination;
+                            double magneticBearing = Math.Round(lineAzimuth, 3) - this.Settings.Parameters.magneticdeclination;
 
                             if (magneticBearing < 0)
                             {
@@ -227,7 +227,7 @@ namespace TELLAVEL.Tools.RandomSampleGenerator
                                 // as a field of the sample (ID, Length, X...), all of which come
                                 // before MagBrg: it goes to its name with _2, as CreateFeatureClass
                                 // renamed it.
-                                foreach (string fieldname in this.SampleSettings.Process.fieldstostore)
+                                foreach (string fieldname in this.Settings.Process.fieldstostore)
                                 {
                                     field = spFields.Field[spFields.FindField(fieldname)];
 
@@ -257,7 +257,7 @@ namespace TELLAVEL.Tools.RandomSampleGenerator
                     // The layer name is the dialog name, which may still carry the .shp extension.
                     featureLayer.Name = dlg.Name;
 
-                    if (this.SampleSettings.Parameters.labelling)
+                    if (this.Settings.Parameters.labelling)
                     {
                         featureLayer.DisplayAnnotation = true;
                         featureLayer.DisplayField = "ID";
@@ -265,11 +265,11 @@ namespace TELLAVEL.Tools.RandomSampleGenerator
 
                     bool add = false;
 
-                    if (this.SampleSettings.Parameters.addtodataview == global::TELLAVEL.Tools.RandomSampleGenerator.SampleSettings.enumDataViewAdd.AutoAdd)
+                    if (this.Settings.Parameters.addtodataview == global::TELLAVEL.Tools.RandomSampleGenerator.SampleSettings.enumDataViewAdd.AutoAdd)
                     {
                         add = true;
                     }
-                    else if (this.SampleSettings.Parameters.addtodataview == global::TELLAVEL.Tools.RandomSampleGenerator.SampleSettings.enumDataViewAdd.Prompt)
+                    else if (this.Settings.Parameters.addtodataview == global::TELLAVEL.Tools.RandomSampleGenerator.SampleSettings.enumDataViewAdd.Prompt)
                     {
 
                         DialogResult result = MessageBox.Show($"Would you like to add the Sample {this.SampleMode}layer to the current Data View?", Static.DialogTitle, MessageBoxButtons.YesNo);
@@ -462,7 +462,7 @@ namespace TELLAVEL.Tools.RandomSampleGenerator
 
 
 
-                IFeatureLayer featureLayer = this.SampleSettings.Process.layertoprocess;
+                IFeatureLayer featureLayer = this.Settings.Process.layertoprocess;
                 IGeoDataset geoDataSet = (IGeoDataset)featureLayer;
                 // The new class uses the spatial reference of the layer being processed.
                 geometryDefEdit.SpatialReference_2 = geoDataSet.SpatialReference;
@@ -557,7 +557,7 @@ namespace TELLAVEL.Tools.RandomSampleGenerator
 
                     ESRI.ArcGIS.esriSystem.IClone fieldClone = null;
 
-                    foreach (var fieldname in this.SampleSettings.Process.fieldstostore)
+                    foreach (var fieldname in this.Settings.Process.fieldstostore)
                     {
                         theField = spFields.Field[spFields.FindField(fieldname.ToString())];
                         fieldClone = theField as ESRI.ArcGIS.esriSystem.IClone;

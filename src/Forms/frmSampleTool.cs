@@ -846,7 +846,7 @@ namespace TELLAVEL.Tools.RandomSampleGenerator.Forms {
                 }   
 
                 cSampleStorage.Map = cMap;
-                cSampleStorage.SampleSettings = this.GeneratorSettings;
+                cSampleStorage.Settings = this.GeneratorSettings;
 
                 var blnSaved = cSampleStorage.StoreSamples();
 
