@@ -305,9 +305,9 @@ namespace TELLAVEL.Tools.RandomSampleGenerator
         /// <summary>
         /// Creates an ESRI.ArcGIS.Display.ITextSymbol.
         /// </summary>
-        /// <param name="transectSettings"></param>
+        /// <param name="settings"></param>
         /// <returns>An ESRI.ArcGIS.Display.ITextSymbol.</returns>
-        public static ITextSymbol CreateTextSymbolFromSetting(Settings transectSettings)
+        public static ITextSymbol CreateTextSymbolFromSetting(Settings settings)
         {
             // initialise the object
             ITextSymbol pTextSymbol = new TextSymbolClass();
@@ -316,7 +316,7 @@ namespace TELLAVEL.Tools.RandomSampleGenerator
             try
             {
                 // Settings.Label must not be null, or this throws.
-                pTextSymbol = CreateTextSymbol(transectSettings.Label.colour, transectSettings.Label.font, transectSettings.Label.italic, transectSettings.Label.bold, transectSettings.Label.underline, transectSettings.Label.size, transectSettings.Label.masksize);
+                pTextSymbol = CreateTextSymbol(settings.Label.colour, settings.Label.font, settings.Label.italic, settings.Label.bold, settings.Label.underline, settings.Label.size, settings.Label.masksize);
             }
             catch (Exception ex)
             {
