@@ -1116,8 +1116,8 @@ namespace TELLAVEL.Tools.RandomSampleGenerator.Forms {
             if (tcTransectTool.SelectedTab.Text.ToLower() == "transects")
             {
                 this.btnStore.Enabled = (GeneratedTransectArray != null) && (GeneratedTransectArray.Count > 0);
-                // SampleMode decides which generated array btnStore_Click saves. Before any tab change
-                // it holds the enum default, Transect.
+                // SampleMode decides which generated array btnStore_Click saves. Before any tab
+                // change it holds the enum default, Transect.
                 SampleMode = enumSampleMode.Transect;
                 this.btnStore.Text = "Save Transects";
                 this.btnStore.Visible = true;
